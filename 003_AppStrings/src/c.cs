@@ -257,6 +257,23 @@ public double NormalizeBearing(double WDirComp) //converts Grib conventions to s
 
 
 
+  /// <summary>
+  /// Turns a U record (parameter 33) and a V record (34) on the same grid into one entry per grid
+  /// point: position (longitude, latitude), tws in knots and twd in degrees the wind comes from.
+  /// </summary>
+  public void BuildWindData(GribDecoder.Gribrecord u, GribDecoder.Gribrecord v, ref posandwindDataout[] result)
+  {
+    result = new posandwindDataout[u.thedata.Length];
+    for (int i = 0; i < result.Length; i++)
+    {
+      double ucomp = u.thedata[i].zdata;
+      double vcomp = v.thedata[i].zdata;
+      result[i].position = new PointF(u.thedata[i].longitude, u.thedata[i].latitude);
+      result[i].tws = Math.Sqrt(ucomp * ucomp + vcomp * vcomp) * 3600.0 / 1852.0;
+      result[i].twd = NormalizeBearing(ComputeBearing(ucomp, vcomp));
+    }
+  }
+
   private void button1_Click(object sender, EventArgs e)
   {
     OpenFileDialog openFileDialog1 = new OpenFileDialog();
@@ -271,7 +288,7 @@ public double NormalizeBearing(double WDirComp) //converts Grib conventions to s
 
   public void SendReportMail()
   {
-    System.Web.Mail.SmtpMail.SmtpServer = "smtp.comcast.net";
+    System.Web.Mail.SmtpMail.SmtpServer = System.Configuration.ConfigurationManager.AppSettings["SmtpServer"];
     System.Web.Mail.MailMessage msg = new System.Web.Mail.MailMessage();
     msg.To = "elvator@comcast.net";
     msg.From = "zaltevia@gmail.com";

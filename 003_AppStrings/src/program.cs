@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 
 namespace App.Strings {
@@ -169,15 +170,186 @@ namespace App.Strings {
             queue.CopyTo(offsets, 0);
         }
 
-        private void ParseIdentification(byte[] data, int offset) {
+        private int ParseIdentification(byte[] data, int offset) {
             BinaryValueReader reader = new BinaryValueReader();
-            // Reads the 3-byte big-endian field that starts 5 bytes after the offset.
-            reader.ReadReversedInt32(data, offset + 5, 3);
+            // Reads the 3-byte big-endian field that starts 5 bytes after the offset: the total
+            // length of the message.
+            return reader.ReadReversedInt32(data, offset + 5, 3);
         }
 
-        private void BuildRecord(ref BDS_data bds, ref GDS_data gds, ref PDS_data pds) {
+        private Gribrecord BuildRecord(ref BDS_data bds, ref GDS_data gds, ref PDS_data pds) {
             ArrayList arrayList = new ArrayList();
             ArrayList arrayList2 = new ArrayList();
+            Gribrecord record = new Gribrecord();
+            record.parameter = pds.ParamUnits;
+            record.height = pds.heightlayer;
+            record.timestamp = ValidTime(ref pds, out record.timespan).ToString("s", CultureInfo.InvariantCulture);
+            record.GridWidth = gds.longpoints;
+            record.GridHeight = gds.latpoints;
+            // Increments in millidegrees, signed by the scanning mode; without them the step
+            // comes from the first and last points.
+            double di = gds.directiongiven ? (gds.iminus ? -gds.longdirection : gds.longdirection) : (gds.lastlong - gds.firstlong) / (double)Math.Max(gds.longpoints - 1, 1);
+            double dj = gds.directiongiven ? (gds.jplus ? gds.latdirection : -gds.latdirection) : (gds.lastlat - gds.firstlat) / (double)Math.Max(gds.latpoints - 1, 1);
+            record.thedata = new Datapoint[bds.arraysize];
+            for (int k = 0; k < bds.arraysize; k++) {
+                int i = gds.iconsec ? k % gds.longpoints : k / gds.latpoints;
+                int j = gds.iconsec ? k / gds.longpoints : k % gds.latpoints;
+                record.thedata[k].longitude = (float)((gds.firstlong + i * di) / 1000.0);
+                record.thedata[k].latitude = (float)((gds.firstlat + j * dj) / 1000.0);
+                record.thedata[k].zdata = bds.thedata[k];
+            }
+            return record;
+        }
+
+        // Full load: every message of the file, in file order.
+        public Gribrecord[] v(string fileName) {
+            return ReadRecords(fileName, false);
+        }
+
+        public void v(ref RecordCollection records, string fileName) {
+            records.Records = v(fileName);
+        }
+
+        // Quick pass: only the messages valid at the first message's time are decoded.
+        public void w(ref RecordCollection records, string fileName) {
+            records.Records = ReadRecords(fileName, true);
+        }
+
+        private Gribrecord[] ReadRecords(string fileName, bool firstTimeOnly) {
+            byte[] data = File.ReadAllBytes(fileName);
+            int[] offsets;
+            FindRecordOffsets(data, out offsets);
+            ArrayList records = new ArrayList();
+            BinaryValueReader reader = new BinaryValueReader();
+            DateTime firstTime = DateTime.MinValue;
+            int timespan;
+            foreach (int offset in offsets) {
+                // Only whole edition 1 messages with a latitude/longitude grid and simple
+                // grid-point packing are decoded; the offset is one byte before the marker.
+                if (data[offset + 8] != 1 || offset + 1 + ParseIdentification(data, offset) > data.Length)
+                    continue;
+                PDS_data pds = ReadPDS(data, offset + 9);
+                int section = offset + 9 + pds.PDSlength;
+                if (!pds.HasGridDescription)
+                    continue;
+                GDS_data gds = ReadGDS(data, section);
+                section += gds.GDSlength;
+                int bitmap = -1;
+                if (pds.HasBitmap) {
+                    bitmap = section + 6;
+                    section += reader.ReadReversedInt32(data, section, 3);
+                }
+                DateTime time = ValidTime(ref pds, out timespan);
+                if (gds.datareptype != 0 || reader.ReadBitFlag(data, section + 3, 1) || reader.ReadBitFlag(data, section + 3, 2) || (firstTimeOnly && records.Count > 0 && time != firstTime))
+                    continue;
+                firstTime = time;
+                BDS_data bds = ReadBDS(data, section, bitmap, gds.longpoints * gds.latpoints, pds.scalefactor);
+                records.Add(BuildRecord(ref bds, ref gds, ref pds));
+            }
+            return (Gribrecord[])records.ToArray(typeof(Gribrecord));
+        }
+
+        private PDS_data ReadPDS(byte[] data, int p) {
+            BinaryValueReader reader = new BinaryValueReader();
+            PDS_data pds = new PDS_data();
+            pds.PDSlength = reader.ReadReversedInt32(data, p, 3);
+            pds.HasGridDescription = reader.ReadBitFlag(data, p + 7, 1);
+            pds.HasBitmap = reader.ReadBitFlag(data, p + 7, 2);
+            pds.ParamUnits = data[p + 8];
+            pds.LevelLayer = data[p + 9];
+            pds.heightlayer = reader.ReadReversedInt32(data, p + 10, 2);
+            pds.yearofcentury = data[p + 12];
+            pds.monthofyear = data[p + 13];
+            pds.dayofmonth = data[p + 14];
+            pds.hourofday = data[p + 15];
+            pds.minuteofhour = data[p + 16];
+            pds.timeunit = data[p + 17];
+            pds.timerange = data[p + 20];
+            // Time range 10 holds P1 in two octets.
+            pds.periodtime = pds.timerange == 10 ? reader.ReadReversedInt32(data, p + 18, 2) : data[p + 18];
+            pds.period2time = data[p + 19];
+            pds.centuryinitial = data[p + 24];
+            pds.scalefactor = reader.ReadSignMagnitudeInt(data, p + 26, 2, 1);
+            return pds;
+        }
+
+        private GDS_data ReadGDS(byte[] data, int g) {
+            BinaryValueReader reader = new BinaryValueReader();
+            GDS_data gds = new GDS_data();
+            gds.GDSlength = reader.ReadReversedInt32(data, g, 3);
+            gds.datareptype = data[g + 5];
+            gds.longpoints = reader.ReadReversedInt32(data, g + 6, 2);
+            gds.latpoints = reader.ReadReversedInt32(data, g + 8, 2);
+            gds.firstlat = reader.ReadSignMagnitudeInt(data, g + 10, 3, 1);
+            gds.firstlong = reader.ReadSignMagnitudeInt(data, g + 13, 3, 1);
+            gds.directiongiven = reader.ReadBitFlag(data, g + 16, 1);
+            gds.lastlat = reader.ReadSignMagnitudeInt(data, g + 17, 3, 1);
+            gds.lastlong = reader.ReadSignMagnitudeInt(data, g + 20, 3, 1);
+            gds.longdirection = reader.ReadReversedInt32(data, g + 23, 2);
+            gds.latdirection = reader.ReadReversedInt32(data, g + 25, 2);
+            gds.iminus = reader.ReadBitFlag(data, g + 27, 1);
+            gds.jplus = reader.ReadBitFlag(data, g + 27, 2);
+            gds.jconsec = reader.ReadBitFlag(data, g + 27, 3);
+            gds.iplus = !gds.iminus;
+            gds.jminus = !gds.jplus;
+            gds.iconsec = !gds.jconsec;
+            return gds;
+        }
+
+        private BDS_data ReadBDS(byte[] data, int b, int bitmap, int points, int scalefactor) {
+            BinaryValueReader reader = new BinaryValueReader();
+            BDS_data bds = new BDS_data();
+            bds.BDSlength = reader.ReadReversedInt32(data, b, 3);
+            bds.binaryscale = reader.ReadSignMagnitudeInt(data, b + 4, 2, 1);
+            bds.minrefval = reader.ReadIbmFloat(data, b + 6, 4);
+            bds.numberofbits = data[b + 10];
+            bds.arraysize = points;
+            bds.thedata = new float[points];
+            long bit = (b + 11) * 8L;
+            for (int k = 0; k < points; k++) {
+                // A point the bitmap leaves out has no packed value.
+                if (bitmap >= 0 && !reader.ReadBitFlag(data, bitmap + k / 8, k % 8 + 1)) {
+                    bds.thedata[k] = float.NaN;
+                    continue;
+                }
+                long packed = 0;
+                for (int n = 0; n < bds.numberofbits; n++, bit++)
+                    packed = (packed << 1) | (long)((data[bit >> 3] >> (7 - (int)(bit & 7))) & 1);
+                // Y = (R + X * 2^E) / 10^D
+                bds.thedata[k] = (float)((bds.minrefval + packed * Math.Pow(2, bds.binaryscale)) / Math.Pow(10, scalefactor));
+            }
+            return bds;
+        }
+
+        // Valid time: the reference time plus P1, or plus P2 for the ranges 2-5 that end there;
+        // an average (3) or accumulation (4) also gives its length in hours.
+        private DateTime ValidTime(ref PDS_data pds, out int timespan) {
+            DateTime reference = new DateTime((pds.centuryinitial - 1) * 100 + pds.yearofcentury, pds.monthofyear, pds.dayofmonth, pds.hourofday, pds.minuteofhour, 0);
+            DateTime start = AddTimeUnits(reference, pds.timeunit, pds.periodtime);
+            timespan = 0;
+            if (pds.timerange < 2 || pds.timerange > 5)
+                return start;
+            DateTime end = AddTimeUnits(reference, pds.timeunit, pds.period2time);
+            if (pds.timerange == 3 || pds.timerange == 4)
+                timespan = (int)(end - start).TotalHours;
+            return end;
+        }
+
+        private static DateTime AddTimeUnits(DateTime time, byte unit, int count) {
+            switch (unit) {
+                case 0: return time.AddMinutes(count);
+                case 2: return time.AddDays(count);
+                case 3: return time.AddMonths(count);
+                case 4: return time.AddYears(count);
+                case 5: return time.AddYears(10 * count);
+                case 6: return time.AddYears(30 * count);
+                case 7: return time.AddYears(100 * count);
+                case 10: return time.AddHours(3 * count);
+                case 11: return time.AddHours(6 * count);
+                case 12: return time.AddHours(12 * count);
+                case 254: return time.AddSeconds(count);
+                default: return time.AddHours(count);
+            }
         }
 
         public class BinaryValueReader {
