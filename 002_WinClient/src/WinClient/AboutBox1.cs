@@ -209,7 +209,7 @@ namespace WinClient
 			labelCompanyNameText.Text = AssemblyCompany;
 			// Only the first character of the executable path is passed, e.g. "C" for a path
 			// starting "C:\".
-			labelSerialNumberText.Text = TextUtilities.ee(System.Windows.Forms.Application.ExecutablePath.Substring(0, 1), true);
+			labelSerialNumberText.Text = MachineIdentity.FromDrive(System.Windows.Forms.Application.ExecutablePath.Substring(0, 1), true);
 			this.textBoxDescription.Text = aboutMessage;
 		}
 

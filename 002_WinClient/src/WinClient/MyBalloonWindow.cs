@@ -38,7 +38,7 @@ namespace WinClient
 
         
         //Localize
-        System.Resources.ResourceManager rm = new System.Resources.ResourceManager(WinClient.resource.GribWind.ResourceManager.BaseName, System.Reflection.Assembly.GetExecutingAssembly());
+        System.Resources.ResourceManager rm = new System.Resources.ResourceManager(App.Strings.StringResources.ResourceManager.BaseName, System.Reflection.Assembly.GetExecutingAssembly());
 
         private System.Windows.Forms.Label lblChartTitle;
         private DiverseButton.MyXPButton btnBack;
@@ -163,7 +163,7 @@ namespace WinClient
             this.btnForward.AdjustImageLocation = new System.Drawing.Point(0, 0);
             this.btnForward.BtnShape = DiverseButton.emunType.BtnShape.Rectangle;
             this.btnForward.BtnStyle = DiverseButton.emunType.XPStyle.Standard;
-            this.btnForward.Image = global::WinClient.Images.plus;
+            this.btnForward.Image = global::App.Strings.Resources2.LoadBitmapResource();
             this.btnForward.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.btnForward.Location = new System.Drawing.Point(452, 379);
             this.btnForward.Name = "btnForward";
@@ -177,7 +177,7 @@ namespace WinClient
             this.btnBack.AdjustImageLocation = new System.Drawing.Point(0, 0);
             this.btnBack.BtnShape = DiverseButton.emunType.BtnShape.Rectangle;
             this.btnBack.BtnStyle = DiverseButton.emunType.XPStyle.Standard;
-            this.btnBack.Image = global::WinClient.Images.minus;
+            this.btnBack.Image = global::App.Strings.Resources2.minus;
             this.btnBack.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.btnBack.Location = new System.Drawing.Point(332, 379);
             this.btnBack.Name = "btnBack";

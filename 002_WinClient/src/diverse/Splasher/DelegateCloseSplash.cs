@@ -1,0 +1,7 @@
+namespace diverse.Splasher
+{
+	/// <summary>
+	/// Closes the splash form on its own thread (see SplashForm.CloseSplash).
+	/// </summary>
+	public delegate void DelegateCloseSplash();
+}
