@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using diverse.Interop;
 using NPlot.Windows;
 using isail.Controls;
-using isail.Environment;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace WinClient
@@ -26,65 +25,65 @@ namespace WinClient
             appSettings = new Settings();
 
             // Initialize Graphic Viewers
-            windVizImage0 = new System.Drawing.Bitmap(1, 1);
+            currentBitmap = new System.Drawing.Bitmap(1, 1);
             // The 1x1 bitmaps keep the image fields non-null until real images are rendered.
-            windVizImage1 = new System.Drawing.Bitmap(1, 1);
-            windVizImage2 = new System.Drawing.Bitmap(1, 1);
-            windVizImage3 = new System.Drawing.Bitmap(1, 1);
-            windVizImage4 = new System.Drawing.Bitmap(1, 1);
-            windVizImage5 = new System.Drawing.Bitmap(1, 1);
-            windVizImage6 = new System.Drawing.Bitmap(1, 1);
+            gspBitmap = new System.Drawing.Bitmap(1, 1);
+            cubicPolarStereoBitmap = new System.Drawing.Bitmap(1, 1);
+            WindfahnewhiteOutline = new System.Drawing.Bitmap(1, 1);
+            bmpMarker = new System.Drawing.Bitmap(1, 1);
+            exportCubicPolarStereoBitmap = new System.Drawing.Bitmap(1, 1);
+            exportBaseBitmap = new System.Drawing.Bitmap(1, 1);
             
             // Point objects for saving mouse position
-            mouseDownPosition = new PointF(0, 0);
-            mouseMovePosition = new PointF(0, 0);
+            imageTopLeft = new PointF(0, 0);
+            exportCubicOrigin = new PointF(0, 0);
 
             // Polygon for drawing grid outline.
             gridPolygon = new SharpMap.Geometries.Polygon();
 
             // String for saving grid corners.
-            gridCorners = new string[4];
+            currentCoord_array = new string[4];
 
             // Overview Data Objects
-            overviewData1 = new OverviewService.posandwindDataout[0];
-            overviewData2 = new OverviewService.posandwindDataout[0];
-            overviewData3 = new OverviewService.posandwindDataout[0];
-            overviewData4 = new OverviewService.posandwindDataout[0];
+            overviewData1 = new App.Strings.MainForm.posandwindDataout[0];
+            overviewData2 = new App.Strings.MainForm.posandwindDataout[0];
+            overviewData3 = new App.Strings.MainForm.posandwindDataout[0];
+            overviewData4 = new App.Strings.MainForm.posandwindDataout[0];
 
             // DiagramNo to show on Overview
-            overviewDiagramNo = 100;
+            currentindex = 100;
 
             // Acid test
-            acidStartDate = new DateTime();
-            acidEndDate = new DateTime();
+            currentTime = new DateTime();
+            forecastStatus = new DateTime();
 
             // Temporary point object
-            mouseMovePoint = Point.Empty;
+            draggingPoint = Point.Empty;
 
             // Temporary point object
-            mouseDownPoint = Point.Empty;
+            currentDraggingPoint = Point.Empty;
 
             // Temporary point object
-            mouseUpPoint = Point.Empty;
+            scaleLenControlPoint = Point.Empty;
 
             // Temporary point object
-            gridMapPoint = new SharpMap.Geometries.Point();
+            lastscreenmarkerposition = new SharpMap.Geometries.Point();
 
-            toolsHighlight = true;
-            vectorsHighlight = true;
-            barbellsHighlight = true;
-            tropicalsHighlight = true;
-            comuHighlight = true;
-            routingHighlight = true;
+            flag = true;
+            riController = true;
+            gridDraw = true;
+            loaddatawithoutindex = true;
+            log_mod_on = true;
+            pasteimageintofolderisrunning = true;
 
             // Number of extra days for Arctic Test. Default is 4.
-            arcticExtraDays = 4;
+            readsettingsint = 4;
 
             // Arctic Test cell size. Default is 1.
-            arcticCellSize = 1.0M;
+            asteps = 1.0M;
 
             // Inital tool is AreaTest
-            activeTool = tools.area;
+            stat = tools.area;
 
             // Create a resourcemanager for strings
             stringResources = new System.Resources.ResourceManager("WinClient.GlobalStrings", System.Reflection.Assembly.GetExecutingAssembly());
@@ -100,46 +99,46 @@ namespace WinClient
 
             // Colors for Overview ClientArea Highlight
             overviewHighlightColor = System.Drawing.Color.FromArgb(125, 232, 237, 245);
-            overviewHighlightBrush = new System.Drawing.SolidBrush(overviewHighlightColor);
-            mapImageBrush = new System.Drawing.SolidBrush(Color.FromArgb(125, Color.LightBlue));
+            regionBackBrush_ImageView = new System.Drawing.SolidBrush(overviewHighlightColor);
+            regionBackBrush_Fenster = new System.Drawing.SolidBrush(Color.FromArgb(125, Color.LightBlue));
  
             // Different pens for drawing grid outline.
             gridColor = Color.Red;
-            gridPen1 = new System.Drawing.Pen(gridColor, 2f);
-            gridPen2 = new System.Drawing.Pen(Color.Blue, 2);
-            gridPen2.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-            overviewPen = new System.Drawing.Pen(Color.Blue, 1);
-            seriesPen1 = new System.Drawing.Pen(Color.LightSkyBlue, 1);
-            seriesPen2 = new System.Drawing.Pen(Color.DarkCyan, 1);
-            seriesPen3 = new System.Drawing.Pen(Color.Blue, 1);
-            seriesPen4 = new System.Drawing.Pen(Color.Green, 1);
-            seriesPen5 = new System.Drawing.Pen(Color.SpringGreen, 1);
-            seriesPen6 = new System.Drawing.Pen(Color.DarkRed, 1);
-            seriesPen7 = new System.Drawing.Pen(Color.Red, 1);
-            seriesPen8 = new System.Drawing.Pen(Color.Magenta, 1);
-            seriesPen9 = new System.Drawing.Pen(Color.MediumVioletRed, 1);
-            seriesPen10 = new System.Drawing.Pen(Color.OrangeRed, 1);
-            seriesPen11 = new System.Drawing.Pen(Color.Orange, 1);
-            seriesPen12 = new System.Drawing.Pen(Color.Plum, 1);
-            seriesPen13 = new System.Drawing.Pen(Color.Pink, 1);
-            seriesPen14 = new System.Drawing.Pen(Color.Blue, 1);
-            seriesPen15 = new System.Drawing.Pen(Color.LightSkyBlue, 1);
-            seriesPen16 = new System.Drawing.Pen(Color.DarkCyan, 1);
-            seriesPen17 = new System.Drawing.Pen(Color.Blue, 1);
-            seriesPen18 = new System.Drawing.Pen(Color.Green, 1);
-            seriesPen19 = new System.Drawing.Pen(Color.SpringGreen, 1);
-            seriesPen20 = new System.Drawing.Pen(Color.DarkRed, 1);
-            seriesPen21 = new System.Drawing.Pen(Color.Red, 1);
-            seriesPen22 = new System.Drawing.Pen(Color.Magenta, 1);
-            seriesPen23 = new System.Drawing.Pen(Color.MediumVioletRed, 1);
-            seriesPen24 = new System.Drawing.Pen(Color.OrangeRed, 1);
-            seriesPen25 = new System.Drawing.Pen(Color.Orange, 1);
-            seriesPen26 = new System.Drawing.Pen(Color.Plum, 1);
-            seriesPen27 = new System.Drawing.Pen(Color.Pink, 1);
+            borderPen_streng2 = new System.Drawing.Pen(gridColor, 2f);
+            borderPen_streng1 = new System.Drawing.Pen(Color.Blue, 2);
+            borderPen_streng1.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+            borderPen_1 = new System.Drawing.Pen(Color.Blue, 1);
+            borderPen_1f = new System.Drawing.Pen(Color.LightSkyBlue, 1);
+            borderPen_0f = new System.Drawing.Pen(Color.DarkCyan, 1);
+            borderPen_0 = new System.Drawing.Pen(Color.Blue, 1);
+            borderPen_2 = new System.Drawing.Pen(Color.Green, 1);
+            borderPen_2b = new System.Drawing.Pen(Color.SpringGreen, 1);
+            borderPen_ImageView = new System.Drawing.Pen(Color.DarkRed, 1);
+            rahmen_darkblue = new System.Drawing.Pen(Color.Red, 1);
+            strichPen3 = new System.Drawing.Pen(Color.Magenta, 1);
+            strichPen4 = new System.Drawing.Pen(Color.MediumVioletRed, 1);
+            strichPen5 = new System.Drawing.Pen(Color.OrangeRed, 1);
+            strichPen = new System.Drawing.Pen(Color.Orange, 1);
+            strichPen2 = new System.Drawing.Pen(Color.Plum, 1);
+            Kreuz = new System.Drawing.Pen(Color.Pink, 1);
+            Kreuz2 = new System.Drawing.Pen(Color.Blue, 1);
+            rahmen_violet = new System.Drawing.Pen(Color.LightSkyBlue, 1);
+            rahmen_tuerkis = new System.Drawing.Pen(Color.DarkCyan, 1);
+            rahmen_pink = new System.Drawing.Pen(Color.Blue, 1);
+            rahmen_schwarz = new System.Drawing.Pen(Color.Green, 1);
+            borderPen_white1p = new System.Drawing.Pen(Color.SpringGreen, 1);
+            borderpen_black1p = new System.Drawing.Pen(Color.DarkRed, 1);
+            BarbPen = new System.Drawing.Pen(Color.Red, 1);
+            Gitterpen = new System.Drawing.Pen(Color.Magenta, 1);
+            borderPen_3 = new System.Drawing.Pen(Color.MediumVioletRed, 1);
+            borderPen_4 = new System.Drawing.Pen(Color.OrangeRed, 1);
+            rahmen_schwarz2 = new System.Drawing.Pen(Color.Orange, 1);
+            rahmen_gruen = new System.Drawing.Pen(Color.Plum, 1);
+            rahmen_violet2 = new System.Drawing.Pen(Color.Pink, 1);
 
             // MAps for the Two kinds of ChartControls
-            searchMap = GetSearchMap();
-            acidMap = GetAcid();
+            gmap = GetSearchMap();
+            exportMap = GetAcid();
 
             InitializeComponent();
             
@@ -152,7 +151,7 @@ namespace WinClient
         private void Form1_Load(object sender, System.EventArgs e)
         {
             // set default splitter position
-            splitContainer1.SplitterDistance = gbTarget.Width + 12;
+            kryptonSplitContainer1.SplitterDistance = grouperImageTimeBrowser.Width + 12;
             // The splitter distance is set first so that the group box keeps its width when the
             // form maximizes.
             WindowState = FormWindowState.Maximized;
@@ -160,14 +159,14 @@ namespace WinClient
             // set ModelType
             cbModelType.SelectedIndex = 0;
 
-            grouper = new isail.Controls.Grouper();
+            groupBox3 = new isail.Controls.Grouper();
 
             // Host Overview Map
-            mapImageSearch.Map = searchMap;
-            mapImageAcid.Map = acidMap;
+            gis.Map = gmap;
+            mapBox1.Map = exportMap;
 
-            mapImageSearch.ActiveTool = SharpMap.Forms.MapImage.Tools.None;
-            mapImageSearch.Paint += new System.Windows.Forms.PaintEventHandler(mapImageSearch_Paint);
+            gis.ActiveTool = SharpMap.Forms.MapImage.Tools.None;
+            gis.Paint += new System.Windows.Forms.PaintEventHandler(gis_Paint);
 
             // Inital local file saveplace
             tbLocpath.Text = appSettings.GetSetting(GlobalStrings.KeylocFilePath, GlobalStrings.VarFileName);
@@ -176,24 +175,24 @@ namespace WinClient
             
             // These throw if the combo text is not an integer, so the designer must give them
             // numeric defaults.
-            gridHeight = Convert.ToInt32(cbGridHeight.Text);
-            gridWidth = Convert.ToInt32(cbGridWidth.Text);
+            latcount = Convert.ToInt32(cbGridHeight.Text);
+            loncount = Convert.ToInt32(cbGridWidth.Text);
 
             // set groupnames from resources
-            gbTarget.GroupTitle = stringResources.GetString(GlobalStrings.Com_GroupTarget);
-            gpIndsert.GroupTitle = stringResources.GetString(GlobalStrings.Download_GroupIndsert);
-            pnl_DateTime.GroupTitle = stringResources.GetString(GlobalStrings.pnl_DataGroup);
-            gpDownload.GroupTitle = stringResources.GetString(GlobalStrings.Download_GroupDownload);
-            gbModel.GroupTitle = stringResources.GetString(GlobalStrings.Butt_GroupModel);
-            gbGridPoints.GroupTitle = stringResources.GetString(GlobalStrings.Butt_GroupGrid);
-            gbGridStep.GroupTitle = stringResources.GetString(GlobalStrings.Grid_GridStep);
-            gbDiagrams.GroupTitle = stringResources.GetString(GlobalStrings.Diagram_GridView);
+            grouperImageTimeBrowser.GroupTitle = stringResources.GetString(GlobalStrings.Com_GroupTarget);
+            grouperBereich.GroupTitle = stringResources.GetString(GlobalStrings.Download_GroupIndsert);
+            groupBox1.GroupTitle = stringResources.GetString(GlobalStrings.pnl_DataGroup);
+            grouperDisplaySettings.GroupTitle = stringResources.GetString(GlobalStrings.Download_GroupDownload);
+            grouper1.GroupTitle = stringResources.GetString(GlobalStrings.Butt_GroupModel);
+            groupBox2.GroupTitle = stringResources.GetString(GlobalStrings.Butt_GroupGrid);
+            grouper2.GroupTitle = stringResources.GetString(GlobalStrings.Grid_GridStep);
+            grouperKartenvorlage.GroupTitle = stringResources.GetString(GlobalStrings.Diagram_GridView);
 
             // Inital image for overview bottom diagram.
-            overviewImage = (System.Drawing.Image)imageResources.GetObject(WindVizImages.ImageList);
+            myCanvas = (System.Drawing.Image)imageResources.GetObject(WindVizImages.ImageList);
 
-            overviewHeight = 180;
-            overviewWidth = 180;
+            jheight = 180;
+            jwidth = 180;
 
             WinClient.Properties.Settings properties = new WinClient.Properties.Settings();
 
@@ -323,9 +322,9 @@ namespace WinClient
             {
                 if (MenuItem.Text == appSettings.GetSetting("filter" + i.ToString() + "name", GlobalStrings.VarFileName))
                 {
-                    gridCorners = GetFilterCorners(i);
-                    mapImageSearch.Invalidate();
-                    SetGridCorners(gridCorners);
+                    currentCoord_array = GetFilterCorners(i);
+                    gis.Invalidate();
+                    SetGridCorners(currentCoord_array);
 
                     // The Type setting holds either one of two model markers or, otherwise, a
                     // number. That number is read as the extra-days count and fixes the grid size
@@ -342,10 +341,10 @@ namespace WinClient
                     {
                         rdonfo.Checked = false;
                         rdoogfi.Checked = false;
-                        CBextradays.Checked = true;
+                        cb_Color.Checked = true;
                         // Convert.ToInt32 throws if the stored Type is neither marker nor a
                         // number.
-                        nudtimes.Value = Convert.ToInt32(appSettings.GetSetting("filter" + i.ToString() + "Type", GlobalStrings.VarFileName));
+                        splice.Value = Convert.ToInt32(appSettings.GetSetting("filter" + i.ToString() + "Type", GlobalStrings.VarFileName));
                         cbGridWidth.Enabled = false;
                         cbGridHeight.Enabled = false;
                     }
@@ -391,13 +390,13 @@ namespace WinClient
         /// <param name="e">Arguments for the event.</param>
         private void LoadRecentsFilter(object sender, System.EventArgs e)
         {
-            gridCorners = GetRecentCorners();
+            currentCoord_array = GetRecentCorners();
             // Nothing is drawn when no recent corners are stored, because SetGridCorners would
             // fail converting the missing values.
-            if (gridCorners[0] != GlobalStrings.VarFileName)
+            if (currentCoord_array[0] != GlobalStrings.VarFileName)
             {
-                mapImageSearch.Invalidate();
-                SetGridCorners(gridCorners);
+                gis.Invalidate();
+                SetGridCorners(currentCoord_array);
             }
         }
 
@@ -410,7 +409,7 @@ namespace WinClient
             System.Windows.Forms.ToolStripSplitButton splitButton = (System.Windows.Forms.ToolStripSplitButton)MenuItem.OwnerItem;
             int index = splitButton.DropDownItems.IndexOf(MenuItem);
             currentTimeslot = index;
-            ShowTimeslot(index, false);
+            TimeSlider1_ValueChanged(index, false);
             UpdateTimeslotLabel(index);
             // The first and last slots each disable one arrow. Any slot in between enables both.
             if (index == 0)
@@ -421,7 +420,7 @@ namespace WinClient
                     btnNext.Enabled = true;
                 }
             }
-            else if (index == timeslotCount - 1)
+            else if (index == timeCount - 1)
             {
                 btnNext.Enabled = false;
                 if (!btnPrevious.Enabled)
@@ -474,24 +473,24 @@ namespace WinClient
             // west/east. For example, "10;50;-5;40" gives North 50, South 40, West -5 and East 10.
             if (first.Y < second.Y)
             {
-                tbNorth.Text = second.Y.ToString(GlobalStrings.CoordinateFormat);
-                tbSouth.Text = first.Y.ToString(GlobalStrings.CoordinateFormat);
+                textBoxTimeCatalog.Text = second.Y.ToString(GlobalStrings.CoordinateFormat);
+                textBoxLat.Text = first.Y.ToString(GlobalStrings.CoordinateFormat);
             }
             else
             {
-                tbNorth.Text = first.Y.ToString(GlobalStrings.CoordinateFormat);
-                tbSouth.Text = second.Y.ToString(GlobalStrings.CoordinateFormat);
+                textBoxTimeCatalog.Text = first.Y.ToString(GlobalStrings.CoordinateFormat);
+                textBoxLat.Text = second.Y.ToString(GlobalStrings.CoordinateFormat);
             }
 
             if (first.X < second.X)
             {
-                tbWest.Text = first.X.ToString(GlobalStrings.CoordinateFormat);
-                tbEast.Text = second.X.ToString(GlobalStrings.CoordinateFormat);
+                textBoxLon.Text = first.X.ToString(GlobalStrings.CoordinateFormat);
+                tb_ImageTime.Text = second.X.ToString(GlobalStrings.CoordinateFormat);
             }
             else
             {
-                tbWest.Text = second.X.ToString(GlobalStrings.CoordinateFormat);
-                tbEast.Text = first.X.ToString(GlobalStrings.CoordinateFormat);
+                textBoxLon.Text = second.X.ToString(GlobalStrings.CoordinateFormat);
+                tb_ImageTime.Text = first.X.ToString(GlobalStrings.CoordinateFormat);
             }
             // The outline is redrawn only after all four boxes hold the sorted values.
             UpdateGridOutline();
@@ -520,7 +519,7 @@ namespace WinClient
             // map that draws the layer.
             gridLayer.DataSource = new SharpMap.Data.Providers.GeometryProvider(gridPolygon);
             gridLayer.Style.Outline = new System.Drawing.Pen(System.Drawing.Color.Red, 3f);
-            gridLayer.Style.Fill = overviewHighlightBrush;
+            gridLayer.Style.Fill = regionBackBrush_ImageView;
             gridLayer.SRID = 4326;
 
             map.Layers.Add(backgroundLayer);
@@ -551,7 +550,7 @@ namespace WinClient
             gridLayer = new SharpMap.Layers.VectorLayer(GlobalStrings.LayerGridAcid);
             gridLayer.DataSource = new SharpMap.Data.Providers.GeometryProvider(gridPolygon);
             gridLayer.Style.Outline = new System.Drawing.Pen(System.Drawing.Color.Red, 3f);
-            gridLayer.Style.Fill = overviewHighlightBrush;
+            gridLayer.Style.Fill = regionBackBrush_ImageView;
             gridLayer.SRID = 4326;
 
             // Only the background layer is added here, so this map does not draw the grid layer
@@ -583,7 +582,7 @@ namespace WinClient
                 System.Windows.Forms.MessageBox.Show(this, stringResources.GetString(GlobalStrings.ErrorLocalPathNOF), GlobalStrings.bigcaption, System.Windows.Forms.MessageBoxButtons.OK);
                 tbLocpath.Text = GlobalStrings.VarFileName;
                 appSettings.PutSetting(GlobalStrings.KeylocFilePath, tbLocpath.Text);
-                lblLoactionPath.SetToolTip(tbLocpath, tbLocpath.Text);
+                toolTipDisplayHint.SetToolTip(tbLocpath, tbLocpath.Text);
                 return;
             }
             
@@ -614,12 +613,12 @@ namespace WinClient
             if (btnContactServer.Text == stringResources.GetString(GlobalStrings.VarbtnContactServer_1))
             {
 
-                if (tbNorth.Text != GlobalStrings.VarFileName && tbSouth.Text != GlobalStrings.VarFileName && tbEast.Text != GlobalStrings.VarFileName && tbWest.Text != GlobalStrings.VarFileName)
+                if (textBoxTimeCatalog.Text != GlobalStrings.VarFileName && textBoxLat.Text != GlobalStrings.VarFileName && tb_ImageTime.Text != GlobalStrings.VarFileName && textBoxLon.Text != GlobalStrings.VarFileName)
                 {
                     // These conversions throw FormatException on non-numeric text. The exception
                     // is not inside the try below.
-                    double Variable_1 = Convert.ToDouble(tbNorth.Text) - Convert.ToDouble(tbSouth.Text);
-                    double Variable_2 = Convert.ToDouble(tbEast.Text) - Convert.ToDouble(tbWest.Text);
+                    double Variable_1 = Convert.ToDouble(textBoxTimeCatalog.Text) - Convert.ToDouble(textBoxLat.Text);
+                    double Variable_2 = Convert.ToDouble(tb_ImageTime.Text) - Convert.ToDouble(textBoxLon.Text);
 
                     // Each side of the area must span at least 0.5 degrees. For example, North
                     // 50.2 and South 50.0 give 0.2, so the area is refused before any server call.
@@ -654,7 +653,7 @@ namespace WinClient
                             balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(GlobalStrings.ServerUpDateFound), GlobalStrings.bigcaption, 11000);
                             lblStatus.Text = stringResources.GetString(GlobalStrings.VarlblStatusFile);
                             fileDownloader.WebService.PingAsync();
-                            bgwFileCollector.RunWorkerAsync();
+                            backgroundWorker.RunWorkerAsync();
                             btnContactServer.Enabled = true;
                             btnContactServer.Text = stringResources.GetString(GlobalStrings.VarbtnCancel);
                             this.Refresh();
@@ -672,7 +671,7 @@ namespace WinClient
                             string question = stringResources.GetString(GlobalStrings.LogDescriptUC);
                             InputBoxResult result = InputBox.Show(
                                 question, textInputTitle, textInputId,
-                                new InputBoxValidatingHandler(ValidatePermitNumber));
+                                new InputBoxValidatingHandler(InputBox_Validating));
                             // The permit typed by the user is registered against this machine
                             // identity. After success, the handler calls itself again to run the
                             // normal connect.
@@ -839,7 +838,7 @@ namespace WinClient
             {
                 lblStatus.Text = stringResources.GetString(GlobalStrings.VarlblStatusCaDown);
                 balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(GlobalStrings.VarballoonNotReady), GlobalStrings.bigcaption, 10000);
-                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(RenderWindviz));
+                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(delfadeout));
                 renderThread.Start();
                 lblStatus.Text = stringResources.GetString(GlobalStrings.VarlblStatusDelete);
             }
@@ -855,21 +854,21 @@ namespace WinClient
                         {
                             // File.Copy without the overwrite flag throws if the target exists.
                             // Any earlier file of the same name is therefore deleted first.
-                            if (System.IO.File.Exists(tbLocpath.Text + GlobalStrings.VarBaseModelSeries + localFileName) == true)
+                            if (System.IO.File.Exists(tbLocpath.Text + GlobalStrings.VarBaseModelSeries + saveOutputFileName) == true)
                             {
-                                System.IO.File.Delete(tbLocpath.Text + GlobalStrings.VarBaseModelSeries + localFileName);
+                                System.IO.File.Delete(tbLocpath.Text + GlobalStrings.VarBaseModelSeries + saveOutputFileName);
                             }
 
-                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.httpfilepathD + remoteFileName, tbLocpath.Text + GlobalStrings.VarBaseModelSeries + localFileName);
+                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.httpfilepathD + remoteFileName, tbLocpath.Text + GlobalStrings.VarBaseModelSeries + saveOutputFileName);
                         }
                         else
                         {
-                            if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + localFileName) == true)
+                            if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + saveOutputFileName) == true)
                             {
-                                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + localFileName);
+                                System.IO.File.Delete(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + saveOutputFileName);
                             }
 
-                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.httpfilepathD + remoteFileName, System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + localFileName);
+                            System.IO.File.Copy(System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.httpfilepathD + remoteFileName, System.Windows.Forms.Application.StartupPath.ToString() + GlobalStrings.VarBaseModelSeries + saveOutputFileName);
 
                         }
 
@@ -877,10 +876,10 @@ namespace WinClient
 
                 lblStatus.Text = stringResources.GetString(GlobalStrings.DownloadSuccecc);
                 balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(GlobalStrings.WindModelReady), GlobalStrings.bigcaption, 10000);
-                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(RenderWindviz));
+                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(delfadeout));
                 renderThread.Start();
 
-                if (chbFileHash.Checked == true)
+                if (checkBoxBereichAnzeige.Checked == true)
                 {
                     // The local hash is computed on the file in the download folder, not on the
                     // copy made above. Both files hold the same bytes after the copy.
@@ -889,7 +888,7 @@ namespace WinClient
                     // The local hash is computed on its own thread while the UI thread waits for
                     // the remote hash from the web service. Join guarantees http_LocalFileHash is
                     // written before the two hashes are compared.
-                    hashThread = new System.Threading.Thread(new System.Threading.ThreadStart(LocalHashThreadMethod));
+                    hashThread = new System.Threading.Thread(new System.Threading.ThreadStart(ComputeLocalFileHash));
                     hashThread.Start();
                     http_RemoteFileHash = fileDownloader.WebService.CheckFileHash(remoteFileName);
 
@@ -918,13 +917,13 @@ namespace WinClient
             EnableTabPages();
 
             // The file is opened only after a download that was neither failed nor cancelled.
-            if (chbOpenAfterDownload.Checked && e.Error == null && !e.Cancelled)
+            if (checkBox2.Checked && e.Error == null && !e.Cancelled)
             {
-                panelChart.Refresh();
-                string downloadedFile = tbLocpath.Text + GlobalStrings.VarBaseModelSeries + localFileName;
-                navigatorViews.SelectedIndex = 1;
+                kryptonPageImageView.Refresh();
+                string downloadedFile = tbLocpath.Text + GlobalStrings.VarBaseModelSeries + saveOutputFileName;
+                kryptonNavigatorMapView.SelectedIndex = 1;
                 tabControl1.SelectedIndex = 1;
-                OpenGribFile(downloadedFile);
+                DoOK(downloadedFile);
             }
         }
         /// <summary>Report progress.</summary>
@@ -983,7 +982,7 @@ namespace WinClient
         /// <param name="e">Arguments for the event.</param>
         private void chbChunk_CheckedChanged(object sender, System.EventArgs e)
         {
-            nudChunkSize.Enabled = !chbChunk.Checked;
+            numericUpDown1.Enabled = !chbChunk.Checked;
         }
 
         #region Process event for list box with temporary selected values from server
@@ -1030,7 +1029,7 @@ namespace WinClient
                     System.Windows.Forms.MessageBox.Show(GlobalStrings.FileListError);
                     return;
                 }
-                localFileName = modelFileName;
+                saveOutputFileName = modelFileName;
                 // The connect button text doubles as state. If it still reads Cancel, the user has
                 // not stopped the session, so the HTTP download starts. Otherwise the list arrived
                 // after a cancel and only the not-ready path runs.
@@ -1042,7 +1041,7 @@ namespace WinClient
 
                 lblStatus.Text = stringResources.GetString(GlobalStrings.VarlblStatusCaDown);
                 balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(GlobalStrings.VarballoonNotReady), GlobalStrings.bigcaption, 10000);
-                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(RenderWindviz));
+                renderThread = new System.Threading.Thread(new System.Threading.ThreadStart(delfadeout));
                 renderThread.Start();
                 lblStatus.Text = stringResources.GetString(GlobalStrings.VarlblStatusDelete);
                 return;

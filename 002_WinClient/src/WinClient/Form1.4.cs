@@ -11,9 +11,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO;
 using diverse.Interop;
-using GribViewer;
-using NaturalSort;
-using ug.common;
+using cns = aa.ao;
+using Inventory = App.Strings.MainForm.Inventory;
 
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
@@ -33,46 +32,46 @@ namespace WinClient
         private void DoWork_DoGrib(object sender, DoWorkEventArgs e)
         {
             double maxLat = 0;
-            if (Convert.ToDouble(formerLatitude.Text) > Convert.ToDouble(latitude.Text))
-                maxLat = Convert.ToDouble(formerLatitude.Text);
+            if (Convert.ToDouble(textBoxTimeCatalog.Text) > Convert.ToDouble(textBoxLat.Text))
+                maxLat = Convert.ToDouble(textBoxTimeCatalog.Text);
             else
-                maxLat = Convert.ToDouble(latitude.Text);
+                maxLat = Convert.ToDouble(textBoxLat.Text);
             double minLat = 0;
-            if (Convert.ToDouble(formerLatitude.Text) > Convert.ToDouble(latitude.Text))
-                minLat = Convert.ToDouble(latitude.Text);
+            if (Convert.ToDouble(textBoxTimeCatalog.Text) > Convert.ToDouble(textBoxLat.Text))
+                minLat = Convert.ToDouble(textBoxLat.Text);
             else
-                minLat = Convert.ToDouble(formerLatitude.Text);
+                minLat = Convert.ToDouble(textBoxTimeCatalog.Text);
             double maxLon = 0;
-            if (Convert.ToDouble(formerLongitude.Text) > Convert.ToDouble(longitude.Text))
-                maxLon = Convert.ToDouble(formerLongitude.Text);
+            if (Convert.ToDouble(textBoxLon.Text) > Convert.ToDouble(tb_ImageTime.Text))
+                maxLon = Convert.ToDouble(textBoxLon.Text);
             else
-                maxLon = Convert.ToDouble(longitude.Text);
+                maxLon = Convert.ToDouble(tb_ImageTime.Text);
             double minLon = 0;
-            if (Convert.ToDouble(formerLongitude.Text) > Convert.ToDouble(longitude.Text))
-                minLon = Convert.ToDouble(longitude.Text);
+            if (Convert.ToDouble(textBoxLon.Text) > Convert.ToDouble(tb_ImageTime.Text))
+                minLon = Convert.ToDouble(tb_ImageTime.Text);
             else
-                minLon = Convert.ToDouble(formerLongitude.Text);
+                minLon = Convert.ToDouble(textBoxLon.Text);
             string result = null;
             double resolution = 0.5;
-            if (t1.Checked) resolution = 0.5;
-            else if (t3.Checked) resolution = 1;
+            if (rdonfo.Checked) resolution = 0.5;
+            else if (rdoogfi.Checked) resolution = 1;
             // Latitudes are kept just off the poles before the request.
             if (maxLat >= 90) maxLat = 89.5;
             if (maxLat <= -90) maxLat = (double)-89;
-            if (minLat <= -90) minLat = 89.5;
+            if (minLat <= -90) minLat = -89.5;
             if (minLat >= 90) minLat = (double)89;
             string modelName = cns.vy();
-			if(gfs.Checked)modelName += cns.aax();
-			if(jma.Checked)modelName += cns.aay();
-            if(ecm.Checked)modelName += cns.aaz();
+			if(rdoTarget_1.Checked)modelName += cns.aax();
+			if(rdoTarget_2.Checked)modelName += cns.aay();
+            if(rdoTarget_3.Checked)modelName += cns.aaz();
             // Outside these ranges no request is made, and e.Result stays null.
             if (maxLat >= -90 && maxLat <= 90 && minLat >= -90 && minLat <= 90 && minLon >= -360 && minLon <= 360 && maxLon >= -360 && maxLon <= 360)
             {
                 // The size-limited request is used only when the limit is at most 90% of pi.
-                if (filesize.Checked && Convert.ToDouble(splice.Value) <= pi * 0.9)
-                    result = gribService.WebService.RequestGribFileSubset_limitsize(minLat, minLon, maxLat, maxLon, latcount, loncount, modelName, Convert.ToDouble(splice.Value));
+                if (cb_Color.Checked && Convert.ToDouble(splice.Value) <= activeWorkerDecodeTask * 0.9)
+                    result = fileDownloader.WebService.RequestGribFileSubset_limitsize(minLat, minLon, maxLat, maxLon, latcount, loncount, modelName, Convert.ToDouble(splice.Value));
                 else
-                    result = gribService.WebService.RequestGribFileSubset(minLat, minLon, maxLat, maxLon, resolution, latcount, loncount, modelName);
+                    result = fileDownloader.WebService.RequestGribFileSubset(minLat, minLon, maxLat, maxLon, resolution, latcount, loncount, modelName);
 
                 string southText; string westText; string eastText; string northText;
                 if (minLat >= 0) southText = Math.Abs(minLat).ToString(cns.xe()) + cns.aba();
@@ -92,8 +91,8 @@ namespace WinClient
         
         private void Progress_DoGrib(object sender, ProgressChangedEventArgs e)
         {
-            progress.Value = e.ProgressPercentage;
-            progress_label.Text = e.UserState.ToString();
+            progressDownload.Value = e.ProgressPercentage;
+            lblStatus.Text = e.UserState.ToString();
         }
 
         /// <summary>
@@ -107,56 +106,56 @@ namespace WinClient
 
             if (e.Error != null)
             {
-                progress_label.Text = resources.GetString(cns.aao());
-                MessageBox.Show(e.Error.Message, resources.GetString(cns.aap()));
+                lblStatus.Text = stringResources.GetString(cns.aao());
+                MessageBox.Show(e.Error.Message, stringResources.GetString(cns.aap()));
             }
             else if (e.Cancelled)
             {
-                progress_label.Text = resources.GetString(cns.aaq());
-                itray.ShowBalloon(BalloonIconStyle.Info, resources.GetString(cns.aar()), cns.xp(), 10000);
-                fadeout = new Thread(delfadeout);
-                fadeout.Start();
-                progress_label.Text = resources.GetString(cns.aas());
+                lblStatus.Text = stringResources.GetString(cns.aaq());
+                balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(cns.aar()), cns.xp(), 10000);
+                renderThread = new Thread(delfadeout);
+                renderThread.Start();
+                lblStatus.Text = stringResources.GetString(cns.aas());
             }
             else
             {
-                if(File.Exists(Application.StartupPath + cns.aat() + changableFileName))
+                if(File.Exists(Application.StartupPath + cns.aat() + remoteFileName))
                 {
-                    if (hpath.Text != cns.vy() && Directory.Exists(hpath.Text))
+                    if (tbLocpath.Text != cns.vy() && Directory.Exists(tbLocpath.Text))
                     {
-                        if(File.Exists(hpath.Text + cns.aau() + saveOutputFileName))File.Delete(hpath.Text + cns.aau() + saveOutputFileName);
-                        File.Copy(Application.StartupPath + cns.aat() + changableFileName, hpath.Text + cns.aau() + saveOutputFileName);
+                        if(File.Exists(tbLocpath.Text + cns.aau() + saveOutputFileName))File.Delete(tbLocpath.Text + cns.aau() + saveOutputFileName);
+                        File.Copy(Application.StartupPath + cns.aat() + remoteFileName, tbLocpath.Text + cns.aau() + saveOutputFileName);
                     }
                     else
                     {                    
                         if(File.Exists(Application.StartupPath + cns.aau() + saveOutputFileName))File.Delete(Application.StartupPath + cns.aau() + saveOutputFileName);
-                        File.Copy(Application.StartupPath + cns.aat() + changableFileName, Application.StartupPath + cns.aau() + saveOutputFileName);
+                        File.Copy(Application.StartupPath + cns.aat() + remoteFileName, Application.StartupPath + cns.aau() + saveOutputFileName);
                     }
                 }
-                progress_label.Text = resources.GetString(cns.aav());
-                itray.ShowBalloon(BalloonIconStyle.Info, resources.GetString(cns.aaw()), cns.xp(), 10000);
-                fadeout = new Thread(delfadeout);
-                fadeout.Start();
-                if (InfoBalloon.Checked)
+                lblStatus.Text = stringResources.GetString(cns.aav());
+                balloonDataready.ShowBalloon(BalloonIconStyle.Info, stringResources.GetString(cns.aaw()), cns.xp(), 10000);
+                renderThread = new Thread(delfadeout);
+                renderThread.Start();
+                if (checkBoxBereichAnzeige.Checked)
                 {
-                    itray.ShowBalloon(BalloonIconStyle.Info, e.Result.ToString(), cns.xp());
+                    balloonDataready.ShowBalloon(BalloonIconStyle.Info, e.Result.ToString(), cns.xp());
                 }
             }
-            openFileAsGrib.Text = resources.GetString(cns.aok());
-            progress.Visible = false;
+            btnContactServer.Text = stringResources.GetString(cns.aok());
+            progressDownload.Visible = false;
             this.Refresh();
             // Auto-open only follows a successful download. It switches to the second tab before
             // DoOK so that the map box is the active view.
-            if (checkAutoGrib.Checked)
+            if (checkBox2.Checked)
             {
                 if (e.Error == null && !e.Cancelled)
                 {
-                    combinations.Refresh();
+                    kryptonPageImageView.Refresh();
                     // This path always uses hpath. If the copy above went to the startup folder,
                     // this path differs from it.
-                    string SarapeFileName = hpath.Text + cns.aau() + saveOutputFileName;
+                    string SarapeFileName = tbLocpath.Text + cns.aau() + saveOutputFileName;
+                    kryptonNavigatorMapView.SelectedIndex = 1;
                     tabControl1.SelectedIndex = 1;
-                    comboBox1.SelectedIndex = 1;
                     DoOK(SarapeFileName);
                 }
             }
@@ -183,7 +182,7 @@ namespace WinClient
         
 	    private void DelfadeoutInvoker(bool tmp)
         {
-            itray.Visible = tmp;
+            balloonDataready.Visible = tmp;
         }
 
         private void toolStripButton_Click(object sender, EventArgs e)
@@ -269,7 +268,7 @@ namespace WinClient
                 draggingPoint = e.Location;
                 if (stat == tools.area)
                 {
-                    mrp.BackgroundGradientColor = Color.SandyBrown;
+                    grouperImageTimeBrowser.BackgroundGradientColor = Color.SandyBrown;
                     currentDragStatus = true;
                 }
                 if (stat == tools.zoom_in)
@@ -303,12 +302,12 @@ namespace WinClient
         /// </summary>
         private void gis_MouseClick(SharpMap.Geometries.Point p, MouseEventArgs e)
         {
-            mrp.BackgroundGradientColor = Color.LightSteelBlue;
+            grouperImageTimeBrowser.BackgroundGradientColor = Color.LightSteelBlue;
             Point ResultEndPoint = currentDraggingPoint;
             if (stat == tools.area && e.Button == MouseButtons.Left)
             {
                 // OK, we convert every bitmap click to a long, lat coordinate.
-                settings.PutSetting(cns.ze(), 
+                appSettings.PutSetting(cns.ze(), 
                     gmap.ImageToWorld(draggingPoint).X.ToString() + cns.zf() + 
                     gmap.ImageToWorld(draggingPoint).Y.ToString() + cns.zf() +
                     gmap.ImageToWorld(ResultEndPoint).X.ToString() + cns.zf() +
@@ -348,9 +347,9 @@ namespace WinClient
         private void timeSlider1_ValueChanged(object sender, EventArgs e)
         {
 
-            if (tabControl1.SelectedIndex == 0)
+            if (kryptonNavigatorMapView.SelectedIndex == 0)
                 gis.Refresh();
-            else if(tabControl1.SelectedIndex == 1)
+            else if(kryptonNavigatorMapView.SelectedIndex == 1)
                 mapBox1.Refresh();
             if(ScanStatus || mapBoxStatus)
                 CopyParameterToOtherTabControl(true);
@@ -372,19 +371,19 @@ namespace WinClient
             if (draggingPoint != Point.Empty && stat == tools.area && currentDragStatus == true)
             {
                 Rectangle rect = new Rectangle(Math.Min(draggingPoint.X, otherPoint.X), Math.Min(draggingPoint.Y, otherPoint.Y), Math.Abs(otherPoint.X - draggingPoint.X), Math.Abs(otherPoint.Y - draggingPoint.Y));
-                e.Graphics.FillRectangle(greyShadow, rect);
-                e.Graphics.DrawRectangle(blackFrame, rect);
+                e.Graphics.FillRectangle(regionBackBrush_ImageView, rect);
+                e.Graphics.DrawRectangle(borderPen_streng1, rect);
                 currentCoord_array[0] = gmap.ImageToWorld(otherPoint).X.ToString(cns.yl());
                 currentCoord_array[1] = gmap.ImageToWorld(otherPoint).Y.ToString(cns.yl());
                 currentCoord_array[2] = gmap.ImageToWorld(draggingPoint).X.ToString(cns.yl());
                 currentCoord_array[3] = gmap.ImageToWorld(draggingPoint).Y.ToString(cns.yl());
-                mending(currentCoord_array);
+                SetGridCorners(currentCoord_array);
             }
             else if (draggingPoint != Point.Empty && stat == tools.zoom_in && zoomin_isdragging && otherPoint.X != 0)
             {
                 Rectangle rect = new Rectangle(Math.Min(draggingPoint.X, otherPoint.X), Math.Min(draggingPoint.Y, otherPoint.Y), Math.Abs(otherPoint.X - draggingPoint.X), Math.Abs(otherPoint.Y - draggingPoint.Y));
-                e.Graphics.FillRectangle(greyShadow, rect);
-                e.Graphics.DrawRectangle(redFrame, rect);
+                e.Graphics.FillRectangle(regionBackBrush_ImageView, rect);
+                e.Graphics.DrawRectangle(borderPen_streng2, rect);
             }
             else
             {
@@ -399,10 +398,10 @@ namespace WinClient
                 testRightBottom.X = Convert.ToInt32(RightBottom.X);
                 testRightBottom.Y = Convert.ToInt32(RightBottom.Y);
                 Rectangle rect = new Rectangle(Math.Min(testLeftTop.X, testRightBottom.X), Math.Min(testLeftTop.Y, testRightBottom.Y), Math.Abs(testRightBottom.X - testLeftTop.X), Math.Abs(testRightBottom.Y - testLeftTop.Y));
-                e.Graphics.FillRectangle(greyShadow, rect);
-                e.Graphics.DrawRectangle(blackFrame, rect);
+                e.Graphics.FillRectangle(regionBackBrush_ImageView, rect);
+                e.Graphics.DrawRectangle(borderPen_streng1, rect);
             }
-            if (formHasInstance)
+            if (riController)
             {
                 Graphics g = Graphics.FromImage(myCanvas);
                 
@@ -425,7 +424,7 @@ namespace WinClient
             OpenFileDialog fs = new OpenFileDialog();
             fs.Filter = cns.aan();
             fs.FilterIndex = 0;
-            fs.InitialDirectory = settings.GetSetting(cns.zz(), cns.vy());
+            fs.InitialDirectory = appSettings.GetSetting(cns.zz(), cns.vy());
             if (fs.ShowDialog() == DialogResult.OK)
             {
                 filename = fs.FileName;
@@ -459,7 +458,7 @@ namespace WinClient
                 // first draw uses time 0.
                 timeSlider1Value = 0;
                 TimeSlider1_ValueChanged((int)timeSlider1Value, false);
-                timeSlider3Value = 0;
+                targetlon = 0;
                 TimeSlider1_ValueChanged((int)timeSlider1Value, true);
                 // -1 from scanRecnumIndex means the parameter is absent. Drawing code checks for
                 // -1 before touching each layer.
@@ -469,11 +468,11 @@ namespace WinClient
                 SetupImage();
                 ParameterizeChartTypesBasedOnGrib();
                 TimeSlider_ValueChanged(timeSlider1Value);
-                progress_label.Text = filename;
+                lblStatus.Text = filename;
                 // This is set before the background load starts, so that
                 // CopyParameterToOtherTabControl can redraw while ScanStatus is still false.
                 mapBoxStatus = true;
-                isGetting.RunWorkerAsync(filename);
+                backgroundWorkerDecode.RunWorkerAsync(filename);
 
             }
         }
@@ -496,14 +495,14 @@ namespace WinClient
                 EnableTimeMenus();
                 checkUsableFields();
                 double interval = 0;
-                string modelName = GetModelName(ref interval);
+                string modelName = GetIntervalText(ref interval);
                 // If no model name is recognised, time navigation stays disabled. The menus were
                 // enabled just above, so this undoes that.
                 if (modelName == cns.vy())
                     DisableTimeMenus();
                 else
-                    modelLabel.Text = modelName;
-                modelInterval = (int)interval;
+                    toolStripButtonCenter.Text = modelName;
+                checkedlistboxindex1 = (int)interval;
                 ScanStatus = true;
             }
         }
@@ -609,7 +608,7 @@ namespace WinClient
                     if (inventory[0].timespan != 0)
                         offset = offset.Add(new TimeSpan(inventory[0].timespan, 0, 0));
                     times.Enqueue(inventory[i].Timestamp);
-                    timeMenuItem.DropDownItems.Add(inventory[i].Timestamp.ToString(cns.aal()) + cns.aam() + offset.TotalHours.ToString(), null, new EventHandler(timeMenuItem_Click));
+                    timeMenuItem.DropDownItems.Add(inventory[i].Timestamp.ToString(cns.aal()) + cns.aam() + offset.TotalHours.ToString(), null, new EventHandler(TimeslotMenuItem_Click));
                     timeCount++;
                 }
                 previous = inventory[i].Timestamp;
@@ -749,11 +748,11 @@ namespace WinClient
 
         private void ShowInterpolationNotice()
         {
-            if (settings.GetSetting(cns.aai(), 0) != 1)
+            if (appSettings.GetSetting(cns.aai(), 0) != 1)
             {
-                InputBoxResult answer = InputBox.Show(resources.GetString(cns.aaj()), cns.xp(), cns.vy(), new InputBoxValidatingHandler(InputBox_Validating), true, resources.GetString(cns.aak()), false);
+                InputBoxResult answer = InputBox.Show(stringResources.GetString(cns.aaj()), cns.xp(), cns.vy(), new InputBoxValidatingHandler(InputBox_Validating), true, stringResources.GetString(cns.aak()), false);
                 if (answer.Check)
-                    settings.PutSetting(cns.aai(), 1);
+                    appSettings.PutSetting(cns.aai(), 1);
             }
             alertBefore = true;
         }
@@ -776,7 +775,7 @@ namespace WinClient
             LoadVectorField(index, 33, 34, false, true);
             if (fraction > 0 && fraction < 1)
                 LoadVectorField(index + 1, 33, 34, true, true);
-            if (exportCurrentIndex != -1)
+            if (flyspeedFastForwardMultiplierIndex != -1)
                 DrawCurrentLayer(fraction, true);
             RenderWindLayer(true);
             exportCubicPolarStereoIndex = scanRecnumIndex(index, 61);
@@ -784,8 +783,8 @@ namespace WinClient
                 DrawCubicPolarStereoLayer(exportCubicPolarStereoIndex, true);
             else
                 exportCubicPolarStereoBitmap = new Bitmap(1, 1);
-            if (exportGspIndex != -1)
-                DrawGspLayer(exportGspValues, 5, true);
+            if (falttime2 != -1)
+                DrawGspLayer(maxwindarray, 5, true);
             Application.DoEvents();
 
             Bitmap frame = new Bitmap(exportBaseBitmap.Width, exportBaseBitmap.Height, PixelFormat.Format32bppPArgb);
@@ -794,16 +793,16 @@ namespace WinClient
             Image logo = (Image)imageResources.GetObject(cns.wl());
             ExtendedGraphics eg = new ExtendedGraphics(g);
             g.DrawImageUnscaled(exportBaseBitmap, 0, 0);
-            if (showExportWind)
-                g.DrawImageUnscaled(exportWindBitmap, 0, 0);
-            if (showExportCurrent)
-                g.DrawImageUnscaled(exportCurrentBitmap, 0, 0);
-            if (showExportPrecipitation)
-                g.DrawImage(exportCubicPolarStereoBitmap, exportCubicOrigin.X, exportCubicOrigin.Y, (float)exportCubicWidth, (float)exportCubicHeight);
+            if (loaddatawithoutindex)
+                g.DrawImageUnscaled(bmpMarker, 0, 0);
+            if (gridDraw)
+                g.DrawImageUnscaled(WindfahnewhiteOutline, 0, 0);
+            if (log_mod_on)
+                g.DrawImage(exportCubicPolarStereoBitmap, exportCubicOrigin.X, exportCubicOrigin.Y, (float)jwidth, (float)jheight);
             g.DrawImage(logo, 20, 20);
             eg.FillRoundRectangle(Brushes.White, 160, 30, 350, 40, 12);
             eg.DrawRoundRectangle(new Pen(Color.Navy, 1f), 160, 30, 350, 40, 12);
-            g.DrawString(exportTime.ToString(cns.aae()) + cns.aaf(), new Font(cns.aag(), 18f, FontStyle.Bold), new SolidBrush(Color.Navy), new PointF(170f, 35f));
+            g.DrawString(forecastStatus.ToString(cns.aae()) + cns.aaf(), new Font(cns.aag(), 18f, FontStyle.Bold), new SolidBrush(Color.Navy), new PointF(170f, 35f));
 
             ImageFormat imageFormat = ImageFormat.Png;
             if (format != null)
@@ -856,8 +855,8 @@ namespace WinClient
                 imageTopLeft = exportMap.WorldToImage(new SharpMap.Geometries.Point(first.X, first.Y));
                 bottomRight = exportMap.WorldToImage(new SharpMap.Geometries.Point(last.X, last.Y));
             }
-            imageWidth = Convert.ToInt32(bottomRight.X - imageTopLeft.X);
-            imageHeight = Convert.ToInt32(bottomRight.Y - imageTopLeft.Y);
+            vmirror = Convert.ToInt32(bottomRight.X - imageTopLeft.X);
+            hmirror = Convert.ToInt32(bottomRight.Y - imageTopLeft.Y);
         }
 
         /// <summary>
@@ -895,8 +894,8 @@ namespace WinClient
                     topLeft = new PointF(first.X, first.Y);
                     bottomRight = new PointF(last.X, last.Y);
                 }
-                gridSpacing[i].X = (bottomRight.X - topLeft.X) / (gribData.Records[i].nx - 1);
-                gridSpacing[i].Y = (topLeft.Y - bottomRight.Y) / (gribData.Records[i].ny - 1);
+                gridSpacing[i].X = (bottomRight.X - topLeft.X) / (gribData.Records[i].GridWidth - 1);
+                gridSpacing[i].Y = (topLeft.Y - bottomRight.Y) / (gribData.Records[i].GridHeight - 1);
             }
         }
     }

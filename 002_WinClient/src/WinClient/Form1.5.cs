@@ -7,6 +7,7 @@ using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using SharpMap.Geometries;
 using System.Data;
+using App.Strings;
 
 namespace WinClient
 {
@@ -17,25 +18,25 @@ namespace WinClient
     /// points, then zooms so that box fills the control. Corner order does not matter, because both
     /// axes use absolute deltas.
     /// </summary>
-    private void H()
+    private void SetupImage()
     {
-      f();
-      int count = px.__n5feceb66ffc86f38d952786c[0].thedata.Length;
-      PointF firstPoint = new PointF((float)px.__n5feceb66ffc86f38d952786c[0].thedata[0].longitude, (float)px.__n5feceb66ffc86f38d952786c[0].thedata[0].latitude);
-      PointF lastPoint = new PointF((float)px.__n5feceb66ffc86f38d952786c[0].thedata[count - 1].longitude, (float)px.__n5feceb66ffc86f38d952786c[0].thedata[count - 1].latitude);
+      clear_DoOK();
+      int count = gribData.Records[0].thedata.Length;
+      PointF firstPoint = new PointF((float)gribData.Records[0].thedata[0].longitude, (float)gribData.Records[0].thedata[0].latitude);
+      PointF lastPoint = new PointF((float)gribData.Records[0].thedata[count - 1].longitude, (float)gribData.Records[0].thedata[count - 1].latitude);
       double deltaLongitude = firstPoint.X > lastPoint.X ? firstPoint.X - lastPoint.X : lastPoint.X - firstPoint.X;
       double deltaLatitude = firstPoint.Y > lastPoint.Y ? firstPoint.Y - lastPoint.Y : lastPoint.Y - firstPoint.Y;
       double center_x = firstPoint.X > lastPoint.X ? lastPoint.X + deltaLongitude / 2 : firstPoint.X + deltaLongitude / 2;
       double center_y = firstPoint.Y > lastPoint.Y ? lastPoint.Y + deltaLatitude / 2 : firstPoint.Y + deltaLatitude / 2;
-      pm.Center = new SharpMap.Geometries.Point(center_x, center_y);
+      exportMap.Center = new SharpMap.Geometries.Point(center_x, center_y);
       double zoom;
       // When the control is relatively wider than the grid (nx/ny), the zoom widens by the ratio
       // of the two aspect ratios. For example, a 4:3 control on a 1:1 grid spanning 20 degrees
       // gives 1.333 / 1 * 20 = 26.7.
-      if ((double)px.__n5feceb66ffc86f38d952786c[(int)si].nx / (double)px.__n5feceb66ffc86f38d952786c[(int)si].ny < (double)kk.Width / (double)kk.Height)
+      if ((double)gribData.Records[(int)timeSlider1Value].GridWidth / (double)gribData.Records[(int)timeSlider1Value].GridHeight < (double)mapBox1.Width / (double)mapBox1.Height)
       {
-        double controlRatio = (double)kk.Width / (double)kk.Height;
-        double gridRatio = (double)px.__n5feceb66ffc86f38d952786c[(int)si].nx / (double)px.__n5feceb66ffc86f38d952786c[(int)si].ny;
+        double controlRatio = (double)mapBox1.Width / (double)mapBox1.Height;
+        double gridRatio = (double)gribData.Records[(int)timeSlider1Value].GridWidth / (double)gribData.Records[(int)timeSlider1Value].GridHeight;
         zoom = controlRatio / gridRatio * deltaLongitude;
       }
       else
@@ -44,9 +45,9 @@ namespace WinClient
       }
       // The zoom never goes below 15 map units, so a very small grid does not fill the screen with
       // a few cells.
-      pm.Zoom = zoom < 15.0 ? 15 : zoom;
-      G();
-      kk.Refresh();
+      exportMap.Zoom = zoom < 15.0 ? 15 : zoom;
+      ComputeImageBounds();
+      mapBox1.Refresh();
     }
 
     /// <summary>
@@ -55,40 +56,40 @@ namespace WinClient
     /// the next record. This returns without contouring when no record with parameter 2 exists at
     /// that time.
     /// </summary>
-    private void ud(bool secondary)
+    private void RenderWindLayer(bool secondary)
     {
       int timeIndex;
       decimal fraction;
       int record;
       if (secondary)
       {
-        timeIndex = (int)decimal.Truncate(sk);
-        fraction = sk - (decimal)timeIndex;
-        ss = tw(timeIndex, 2);
-        if (ss == -1)
+        timeIndex = (int)decimal.Truncate(targetlon);
+        fraction = targetlon - (decimal)timeIndex;
+        falttime2 = scanRecnumIndex(timeIndex, 2);
+        if (falttime2 == -1)
         {
           return;
         }
-        record = ss;
+        record = falttime2;
       }
       else
       {
-        timeIndex = (int)decimal.Truncate(si);
-        fraction = si - (decimal)timeIndex;
-        sp = tw(timeIndex, 2);
-        if (sp == -1)
+        timeIndex = (int)decimal.Truncate(timeSlider1Value);
+        fraction = timeSlider1Value - (decimal)timeIndex;
+        GSPIndex = scanRecnumIndex(timeIndex, 2);
+        if (GSPIndex == -1)
         {
           return;
         }
-        record = sp;
+        record = GSPIndex;
       }
       Conrec conrec = new Conrec();
-      double[,] grid = new double[px.__n5feceb66ffc86f38d952786c[record].nx, px.__n5feceb66ffc86f38d952786c[record].ny];
-      double[] longitudes = new double[px.__n5feceb66ffc86f38d952786c[record].nx];
-      double[] latitudes = new double[px.__n5feceb66ffc86f38d952786c[record].ny];
+      double[,] grid = new double[gribData.Records[record].GridWidth, gribData.Records[record].GridHeight];
+      double[] longitudes = new double[gribData.Records[record].GridWidth];
+      double[] latitudes = new double[gribData.Records[record].GridHeight];
       // The layout is taken as row-major when the first two points share a latitude. This needs at
       // least two data points.
-      bool rowMajor = px.__n5feceb66ffc86f38d952786c[record].thedata[0].latitude == px.__n5feceb66ffc86f38d952786c[record].thedata[1].latitude;
+      bool rowMajor = gribData.Records[record].thedata[0].latitude == gribData.Records[record].thedata[1].latitude;
       int column = 0;
       int row = 0;
       double value = 0.0;
@@ -99,15 +100,15 @@ namespace WinClient
       // and latitude arrays stay at zero.
       if (rowMajor)
       {
-        for (i = 0; i < px.__n5feceb66ffc86f38d952786c[record].nx; i++)
+        for (i = 0; i < gribData.Records[record].GridWidth; i++)
         {
-          longitudes[i] = px.__n5feceb66ffc86f38d952786c[record].thedata[i].longitude;
+          longitudes[i] = gribData.Records[record].thedata[i].longitude;
         }
         int offset = 0;
-        for (int j = 0; j < px.__n5feceb66ffc86f38d952786c[record].ny; j++)
+        for (int j = 0; j < gribData.Records[record].GridHeight; j++)
         {
-          latitudes[j] = px.__n5feceb66ffc86f38d952786c[record].thedata[offset].latitude;
-          offset += px.__n5feceb66ffc86f38d952786c[record].nx;
+          latitudes[j] = gribData.Records[record].thedata[offset].latitude;
+          offset += gribData.Records[record].GridWidth;
         }
       }
       int nextRecord = -1;
@@ -115,21 +116,21 @@ namespace WinClient
       // a following record.
       if (fraction > new decimal(0) && fraction < new decimal(1))
       {
-        nextRecord = ty(record);
+        nextRecord = NextRecnum(record);
       }
-      for (int j = 0; j <= px.__n5feceb66ffc86f38d952786c[record].thedata.GetUpperBound(0); j++)
+      for (int j = 0; j <= gribData.Records[record].thedata.GetUpperBound(0); j++)
       {
         if (fraction == new decimal(0))
         {
           // The raw value is divided by 100, for example 101325 becomes 1013.25. Contour levels
           // are therefore in these scaled units.
-          value = px.__n5feceb66ffc86f38d952786c[record].thedata[j].zdata / 100f;
+          value = gribData.Records[record].thedata[j].zdata / 100f;
           grid[column, row] = value;
         }
         else if (fraction > new decimal(0) && fraction < new decimal(1))
         {
-          double current = px.__n5feceb66ffc86f38d952786c[record].thedata[j].zdata / 100f;
-          double next = px.__n5feceb66ffc86f38d952786c[nextRecord].thedata[j].zdata / 100f;
+          double current = gribData.Records[record].thedata[j].zdata / 100f;
+          double next = gribData.Records[nextRecord].thedata[j].zdata / 100f;
           // Linear blend: with current 1010, next 1014 and fraction 0.25, the value is 1011.
           value = current + (next - current) * (double)fraction;
           grid[column, row] = value;
@@ -147,7 +148,7 @@ namespace WinClient
         // it moves to a new row at column 0.
         if (rowMajor)
         {
-          if (j != 0 && (j + 1) % px.__n5feceb66ffc86f38d952786c[record].nx == 0)
+          if (j != 0 && (j + 1) % gribData.Records[record].GridWidth == 0)
           {
             row++;
             column = 0;
@@ -157,7 +158,7 @@ namespace WinClient
             column++;
           }
         }
-        else if (j != 0 && (j + 1) % px.__n5feceb66ffc86f38d952786c[record].ny == 0)
+        else if (j != 0 && (j + 1) % gribData.Records[record].GridHeight == 0)
         {
           row++;
           column = 0;
@@ -172,26 +173,26 @@ namespace WinClient
       // from 1004 to 1020, which is 5 levels. A tk of zero would fail here.
       int lowest = (int)minimum;
       int highest = (int)maximum;
-      while (lowest % tk != 0)
+      while (lowest % readsettingsint != 0)
       {
         lowest--;
       }
-      while (highest % tk != 0)
+      while (highest % readsettingsint != 0)
       {
         highest++;
       }
-      int levelCount = (highest - lowest) / tk + 1;
+      int levelCount = (highest - lowest) / readsettingsint + 1;
       double[] levels = new double[levelCount];
       for (i = 0; i <= levels.GetUpperBound(0); i++)
       {
-        levels[i] = lowest + tk * i;
+        levels[i] = lowest + readsettingsint * i;
       }
       if (secondary)
       {
-        sc = conrec.contour(grid, longitudes, latitudes, levels.Length, levels);
+        maxwindarray = conrec.contour(grid, longitudes, latitudes, levels.Length, levels);
         return;
       }
-      sb = conrec.contour(grid, longitudes, latitudes, levels.Length, levels);
+      gspValues = conrec.contour(grid, longitudes, latitudes, levels.Length, levels);
     }
 
     /// <summary>
@@ -199,37 +200,37 @@ namespace WinClient
     /// sorts the inventory sh, and validates the result. It returns 0 to continue or -1 to abort,
     /// and any exception is reported and also gives -1.
     /// </summary>
-    private int tw(string source, bool alternate)
+    private int DoOK(string source, bool alternate)
     {
       int result;
       try
       {
-        __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c reader = new __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c();
+        MainForm reader = new MainForm();
         if (alternate)
         {
-          px = reader.__n6b86b273ff34fce19d6b804e(source);
+          gribData = reader.ReadInventory(source);
         }
         else
         {
-          px = reader.__n5feceb66ffc86f38d952786c(source);
+          gribData = reader.LoadInventory(source);
         }
         // Each inventory entry keeps its source index in Recnum, so it still points into px after
         // sorting.
-        sh = new __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.Inventory[px.__n5feceb66ffc86f38d952786c.GetUpperBound(0) + 1];
-        for (int i = 0; i <= sh.GetUpperBound(0); i++)
+        inventory = new MainForm.Inventory[gribData.Records.GetUpperBound(0) + 1];
+        for (int i = 0; i <= inventory.GetUpperBound(0); i++)
         {
-          sh[i].Parameter = px.__n5feceb66ffc86f38d952786c[i].parameter;
-          sh[i].Timestamp = Convert.ToDateTime(px.__n5feceb66ffc86f38d952786c[i].timestamp);
-          sh[i].timespan = px.__n5feceb66ffc86f38d952786c[i].timespan;
-          sh[i].Recnum = i;
+          inventory[i].Parameter = gribData.Records[i].parameter;
+          inventory[i].Timestamp = Convert.ToDateTime(gribData.Records[i].timestamp);
+          inventory[i].timespan = gribData.Records[i].timespan;
+          inventory[i].Recnum = i;
         }
-        __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c comparer = new __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c(typeof(__n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.Inventory), aa.ao.aaa());
-        Array.Sort(sh, (IComparer)comparer);
+        MainForm.RecordSorter comparer = new MainForm.RecordSorter(typeof(MainForm.Inventory), aa.ao.aaa());
+        Array.Sort(inventory, (IComparer)comparer);
         reader.Dispose();
         // The check result is a sum of flag values. -1 means an odd number of wind components, -2
         // means a degenerate grid, and -4 means no records. Combined values other than those
         // listed fall through to -1 without a message.
-        int check = tw(px, sh);
+        int check = tw(gribData, inventory);
         if (check == 0)
         {
           result = 0;
@@ -238,7 +239,7 @@ namespace WinClient
         {
           // For the wind-pair mismatch alone, the user can still confirm through the input box and
           // go on loading.
-          InputBoxResult inputBoxResult = InputBox.Show(ts.GetString(aa.ao.aab()), aa.ao.xp(), aa.ao.vy(), new InputBoxValidatingHandler(tw), -1, -1, false, aa.ao.vy(), false);
+          InputBoxResult inputBoxResult = InputBox.Show(stringResources.GetString(aa.ao.aab()), aa.ao.xp(), aa.ao.vy(), new InputBoxValidatingHandler(InputBox_Validating), -1, -1, false, aa.ao.vy(), false);
           if (inputBoxResult.OK)
           {
             result = 0;
@@ -250,12 +251,12 @@ namespace WinClient
         }
         else if (check == -2)
         {
-          MessageBox.Show(ts.GetString(aa.ao.aac()));
+          MessageBox.Show(stringResources.GetString(aa.ao.aac()));
           result = -1;
         }
         else if (check <= -4)
         {
-          MessageBox.Show(ts.GetString(aa.ao.aad()));
+          MessageBox.Show(stringResources.GetString(aa.ao.aad()));
           result = -1;
         }
         else
@@ -265,7 +266,7 @@ namespace WinClient
       }
       catch (Exception)
       {
-        MessageBox.Show(ts.GetString(aa.ao.aab()));
+        MessageBox.Show(stringResources.GetString(aa.ao.aab()));
         result = -1;
       }
       return result;
@@ -276,13 +277,13 @@ namespace WinClient
     /// grid must be at least 2x2, and there must be records. It reads sh directly and uses
     /// inventory only for the count.
     /// </summary>
-    private int tw(__n5feceb66ffc86f38d952786c.__n6b86b273ff34fce19d6b804e.__n6b86b273ff34fce19d6b804e data, __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.Inventory[] inventory)
+    private int tw(GribDecoder.RecordCollection data, MainForm.Inventory[] inventory)
     {
       int result = 0;
       int windCount = 0;
       for (int i = 0; i < inventory.Length; i++)
       {
-        if (sh[i].Parameter == 33 || sh[i].Parameter == 34)
+        if (this.inventory[i].Parameter == 33 || this.inventory[i].Parameter == 34)
         {
           windCount++;
         }
@@ -291,11 +292,11 @@ namespace WinClient
       {
         result--;
       }
-      if (data.__n5feceb66ffc86f38d952786c.Length > 0 && (data.__n5feceb66ffc86f38d952786c[0].nx <= 1 || data.__n5feceb66ffc86f38d952786c[0].ny <= 1))
+      if (data.Records.Length > 0 && (data.Records[0].GridWidth <= 1 || data.Records[0].GridHeight <= 1))
       {
         result -= 2;
       }
-      if (data.__n5feceb66ffc86f38d952786c.Length == 0)
+      if (data.Records.Length == 0)
       {
         result -= 4;
       }
@@ -307,58 +308,58 @@ namespace WinClient
     /// the two parameters there, and combines them into one of four wind buffers. The buffer is
     /// chosen by next/current and primary/secondary.
     /// </summary>
-    private void tw(int targetStep, int firstParameter, int secondParameter, bool next, bool secondary)
+    private void LoadVectorField(int targetStep, int firstParameter, int secondParameter, bool next, bool secondary)
     {
       DateTime timestamp = default(DateTime);
       int firstRecord = 0;
       int secondRecord = 0;
       if (!secondary)
       {
-        sr = -1;
+        CurrentIndex = -1;
       }
       else
       {
-        su = -1;
+        flyspeedFastForwardMultiplierIndex = -1;
       }
-      __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c converter = new __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c();
+      MainForm converter = new MainForm();
       int step = 0;
       try
       {
         int i = 0;
-        while (i <= sh.GetUpperBound(0))
+        while (i <= inventory.GetUpperBound(0))
         {
           // This depends on sh being sorted by timestamp. Entries with the timestamp just handled
           // are skipped to reach the next time.
-          while (sh[i].Timestamp == timestamp)
+          while (inventory[i].Timestamp == timestamp)
           {
             i++;
           }
-          timestamp = sh[i].Timestamp;
-          while (sh[i].Parameter != firstParameter)
+          timestamp = inventory[i].Timestamp;
+          while (inventory[i].Parameter != firstParameter)
           {
             i++;
           }
           // The parameter search can run past into a later timestamp. This check keeps a record
           // only when it belongs to the current time.
-          if (sh[i].Timestamp == timestamp && sh[i].Parameter == firstParameter)
+          if (inventory[i].Timestamp == timestamp && inventory[i].Parameter == firstParameter)
           {
-            firstRecord = sh[i].Recnum;
+            firstRecord = inventory[i].Recnum;
             if (secondary)
             {
-              su = firstRecord;
+              flyspeedFastForwardMultiplierIndex = firstRecord;
             }
             else
             {
-              sr = firstRecord;
+              CurrentIndex = firstRecord;
             }
           }
-          while (sh[i].Parameter != secondParameter)
+          while (inventory[i].Parameter != secondParameter)
           {
             i++;
           }
-          if (sh[i].Timestamp == timestamp && sh[i].Parameter == secondParameter)
+          if (inventory[i].Timestamp == timestamp && inventory[i].Parameter == secondParameter)
           {
-            secondRecord = sh[i].Recnum;
+            secondRecord = inventory[i].Recnum;
           }
           if (step == targetStep)
           {
@@ -370,7 +371,7 @@ namespace WinClient
       }
       catch
       {
-        sr = -1;
+        CurrentIndex = -1;
         return;
       }
       if (step != targetStep)
@@ -381,20 +382,20 @@ namespace WinClient
       {
         if (secondary)
         {
-          converter.__n5feceb66ffc86f38d952786c(px.__n5feceb66ffc86f38d952786c[firstRecord], px.__n5feceb66ffc86f38d952786c[secondRecord], ref rz);
+          converter.BuildWindData(gribData.Records[firstRecord], gribData.Records[secondRecord], ref overviewData4);
         }
         else
         {
-          converter.__n5feceb66ffc86f38d952786c(px.__n5feceb66ffc86f38d952786c[firstRecord], px.__n5feceb66ffc86f38d952786c[secondRecord], ref rx);
+          converter.BuildWindData(gribData.Records[firstRecord], gribData.Records[secondRecord], ref overviewData2);
         }
       }
       else if (secondary)
       {
-        converter.__n5feceb66ffc86f38d952786c(px.__n5feceb66ffc86f38d952786c[firstRecord], px.__n5feceb66ffc86f38d952786c[secondRecord], ref ry);
+        converter.BuildWindData(gribData.Records[firstRecord], gribData.Records[secondRecord], ref overviewData3);
       }
       else
       {
-        converter.__n5feceb66ffc86f38d952786c(px.__n5feceb66ffc86f38d952786c[firstRecord], px.__n5feceb66ffc86f38d952786c[secondRecord], ref rw);
+        converter.BuildWindData(gribData.Records[firstRecord], gribData.Records[secondRecord], ref overviewData1);
       }
       converter.Dispose();
       GC.Collect();
@@ -403,42 +404,42 @@ namespace WinClient
     /// <summary>
     /// Returns the Recnum for the parameter at time sd[timeIndex], or -1 when no such entry exists.
     /// </summary>
-    private int tw(int timeIndex, int parameter)
+    private int scanRecnumIndex(int timeIndex, int parameter)
     {
-      DateTime timestamp = sd[timeIndex];
+      DateTime timestamp = timestamps[timeIndex];
       int index = -1;
       do
       {
         index++;
-        if (index == sh.GetUpperBound(0) + 1)
+        if (index == inventory.GetUpperBound(0) + 1)
         {
           return -1;
         }
       }
-      while (sh[index].Timestamp != timestamp || sh[index].Parameter != parameter);
-      return sh[index].Recnum;
+      while (inventory[index].Timestamp != timestamp || inventory[index].Parameter != parameter);
+      return inventory[index].Recnum;
     }
 
     /// <summary>
     /// Draws contour segments as blue lines onto a new bitmap for the chosen map. Each group of
     /// stride values begins with x1, y1, x2, y2 in world coordinates, so stride must be at least 4.
     /// </summary>
-    private void tw(double[] segments, int stride, bool secondary)
+    private void DrawGspLayer(double[] segments, int stride, bool secondary)
     {
       var pen = new Pen(Color.Blue, 1);
       Graphics graphics;
       SharpMap.Map map;
       if (secondary)
       {
-        pu = new Bitmap(pw.Width, pw.Height);
-        graphics = Graphics.FromImage(pu);
-        map = pl;
+        bmpMarker = new Bitmap(exportBaseBitmap.Width, exportBaseBitmap.Height);
+        graphics = Graphics.FromImage(bmpMarker);
+        map = gmap;
       }
       else
       {
-        pr = new Bitmap(kk.ClientSize.Width, kk.ClientSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-        graphics = Graphics.FromImage(pr);
-        map = pm;
+        gspBitmap = new Bitmap(mapBox1.ClientSize.Width, mapBox1.ClientSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
+        graphics = Graphics.FromImage(gspBitmap);
+        map = exportMap;
       }
       graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
       PointF start;
@@ -455,68 +456,68 @@ namespace WinClient
     /// Shades the cloud or rain field for a record into a bitmap with one pixel per grid cell. The
     /// bitmap is created before the -1 check, so a missing record leaves a blank bitmap.
     /// </summary>
-    private void ty(int record, bool secondary)
+    private void DrawCubicPolarStereoLayer(int record, bool secondary)
     {
       int timeIndex = 0;
       decimal fraction = new decimal(0);
       Bitmap bitmap;
       if (secondary)
       {
-        timeIndex = (int)decimal.Truncate(sk);
-        fraction = sk - (decimal)timeIndex;
-        pv = new Bitmap(px.__n5feceb66ffc86f38d952786c[(int)sk].nx, px.__n5feceb66ffc86f38d952786c[(int)sk].ny);
-        bitmap = pv;
+        timeIndex = (int)decimal.Truncate(targetlon);
+        fraction = targetlon - (decimal)timeIndex;
+        exportCubicPolarStereoBitmap = new Bitmap(gribData.Records[(int)targetlon].GridWidth, gribData.Records[(int)targetlon].GridHeight);
+        bitmap = exportCubicPolarStereoBitmap;
       }
       else
       {
-        timeIndex = (int)decimal.Truncate(si);
-        fraction = si - (decimal)timeIndex;
-        ps = new Bitmap(px.__n5feceb66ffc86f38d952786c[(int)si].nx, px.__n5feceb66ffc86f38d952786c[(int)si].ny);
-        bitmap = ps;
+        timeIndex = (int)decimal.Truncate(timeSlider1Value);
+        fraction = timeSlider1Value - (decimal)timeIndex;
+        cubicPolarStereoBitmap = new Bitmap(gribData.Records[(int)timeSlider1Value].GridWidth, gribData.Records[(int)timeSlider1Value].GridHeight);
+        bitmap = cubicPolarStereoBitmap;
       }
       if (record == -1)
       {
         return;
       }
-      double[,] grid = new double[px.__n5feceb66ffc86f38d952786c[record].nx,
-                                  px.__n5feceb66ffc86f38d952786c[record].ny];
+      double[,] grid = new double[gribData.Records[record].GridWidth,
+                                  gribData.Records[record].GridHeight];
 
-      bool rowMajor = px.__n5feceb66ffc86f38d952786c[record].thedata[0].latitude == px.__n5feceb66ffc86f38d952786c[record].thedata[1].latitude;
+      bool rowMajor = gribData.Records[record].thedata[0].latitude == gribData.Records[record].thedata[1].latitude;
       int column = 0;
       int row = 0;
       double value = 0.0;
-      for (int i = 0; i <= px.__n5feceb66ffc86f38d952786c[record].thedata.GetUpperBound(0); i++)
+      for (int i = 0; i <= gribData.Records[record].thedata.GetUpperBound(0); i++)
       {
         if (fraction == new decimal(0))
         {
-          value = px.__n5feceb66ffc86f38d952786c[record].thedata[i].zdata;
+          value = gribData.Records[record].thedata[i].zdata;
           // A non-zero timespan turns an accumulated amount into a per-unit-time rate. Zero is
           // left as is to avoid dividing by it.
-          if (px.__n5feceb66ffc86f38d952786c[record].timespan != 0)
+          if (gribData.Records[record].timespan != 0)
           {
-            value /= px.__n5feceb66ffc86f38d952786c[record].timespan;
+            value /= gribData.Records[record].timespan;
           }
           grid[column, row] = value;
         }
         else if (fraction > new decimal(0) && fraction < new decimal(1))
         {
-          double current = px.__n5feceb66ffc86f38d952786c[record].thedata[i].zdata;
-          if (px.__n5feceb66ffc86f38d952786c[record].timespan != 0)
+          double current = gribData.Records[record].thedata[i].zdata;
+          if (gribData.Records[record].timespan != 0)
           {
-            current /= px.__n5feceb66ffc86f38d952786c[record].timespan;
+            current /= gribData.Records[record].timespan;
           }
-          int nextRecord = ty(record);
-          double next = px.__n5feceb66ffc86f38d952786c[nextRecord].thedata[i].zdata;
-          if (px.__n5feceb66ffc86f38d952786c[nextRecord].timespan != 0)
+          int nextRecord = NextRecnum(record);
+          double next = gribData.Records[nextRecord].thedata[i].zdata;
+          if (gribData.Records[nextRecord].timespan != 0)
           {
-            next /= px.__n5feceb66ffc86f38d952786c[nextRecord].timespan;
+            next /= gribData.Records[nextRecord].timespan;
           }
           value = current + (next - current) * (double)fraction;
           grid[column, row] = value;
         }
         if (rowMajor)
         {
-          if (i != 0 && (i + 1) % px.__n5feceb66ffc86f38d952786c[record].nx == 0)
+          if (i != 0 && (i + 1) % gribData.Records[record].GridWidth == 0)
           {
             row++;
             column = 0;
@@ -526,7 +527,7 @@ namespace WinClient
             column++;
           }
         }
-        else if (i != 0 && (i + 1) % px.__n5feceb66ffc86f38d952786c[record].ny == 0)
+        else if (i != 0 && (i + 1) % gribData.Records[record].GridHeight == 0)
         {
           row++;
           column = 0;
@@ -536,8 +537,8 @@ namespace WinClient
           row++;
         }
       }
-      aa.ac painter = new aa.ac(bitmap);
-      painter.bb();
+      BitmapPixels painter = new BitmapPixels(bitmap);
+      painter.Lock();
       for (int i = 0; i <= grid.GetUpperBound(0); i++)
       {
         for (int j = 0; j <= grid.GetUpperBound(1); j++)
@@ -562,10 +563,10 @@ namespace WinClient
             hue = 1.0;
           }
           ColorRGB colorRGB = HSL2RGB(hue, 0.5, 0.5);
-          painter.az(i, j, Color.FromArgb((int)(alpha * 230.0), (int)colorRGB.R, (int)colorRGB.G, (int)colorRGB.B));
+          painter.SetPixel(i, j, Color.FromArgb((int)(alpha * 230.0), (int)colorRGB.R, (int)colorRGB.G, (int)colorRGB.B));
         }
       }
-      painter.az(true);
+      painter.Unlock(true);
       // The grid starts at row 0 at the top of the image, so the bitmap is mirrored vertically to
       // match map orientation.
       bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
@@ -576,47 +577,47 @@ namespace WinClient
     /// 03:00, the time 01:30 between indices 2 and 3 gives 2.5. Times at or past the last step
     /// clamp to the last index. This assumes the time is not before sd[0].
     /// </summary>
-    private void tw(DateTime time, bool secondary)
+    private void SelectTime(DateTime time, bool secondary)
     {
-      if (time >= sd[sd.Length - 1])
+      if (time >= timestamps[timestamps.Length - 1])
       {
         if (secondary)
         {
-          sk = (decimal)(sd.Length - 1);
+          targetlon = (decimal)(timestamps.Length - 1);
         }
         else
         {
-          si = (decimal)(sd.Length - 1);
+          timeSlider1Value = (decimal)(timestamps.Length - 1);
         }
         return;
       }
       int index = 0;
-      while (sd[index] <= time)
+      while (timestamps[index] <= time)
       {
         index++;
       }
       index--;
-      TimeSpan elapsed = time.Subtract(sd[index]);
-      TimeSpan interval = sd[index + 1].Subtract(sd[index]);
+      TimeSpan elapsed = time.Subtract(timestamps[index]);
+      TimeSpan interval = timestamps[index + 1].Subtract(timestamps[index]);
       double elapsedMinutes = elapsed.TotalMinutes;
       double intervalMinutes = interval.TotalMinutes;
       decimal fraction = (decimal)(double)(elapsedMinutes / intervalMinutes);
       if (secondary)
       {
-        sk = (decimal)index + fraction;
+        targetlon = (decimal)index + fraction;
         return;
       }
-      si = (decimal)index + fraction;
+      timeSlider1Value = (decimal)index + fraction;
     }
 
-    private void ua(int timeIndex, bool secondary)
+    private void TimeSlider1_ValueChanged(int timeIndex, bool secondary)
     {
       if (secondary)
       {
-        sm = sd[timeIndex];
+        forecastStatus = timestamps[timeIndex];
         return;
       }
-      sj = sd[timeIndex];
+      currentTime = timestamps[timeIndex];
     }
 
     /// <summary>
@@ -650,44 +651,44 @@ namespace WinClient
     /// Chooses the barb thinning factor tl (1 to 4) from the number of screen pixels per grid cell.
     /// It then syncs the nd and nh controls, inverting tl for nh.
     /// </summary>
-    private void i()
+    private void ParameterizeChartTypesBasedOnGrib()
     {
-      PointF origin = pm.WorldToImage(new SharpMap.Geometries.Point(0.0, 0.0));
-      PointF unit = pm.WorldToImage(new SharpMap.Geometries.Point(1.0, 1.0));
+      PointF origin = exportMap.WorldToImage(new SharpMap.Geometries.Point(0.0, 0.0));
+      PointF unit = exportMap.WorldToImage(new SharpMap.Geometries.Point(1.0, 1.0));
       double pixelArea = (unit.X - origin.X) * (origin.Y - unit.Y) / 10000f;
       int record = 0;
-      if (sr != -1)
+      if (CurrentIndex != -1)
       {
-        record = sr;
+        record = CurrentIndex;
       }
-      else if (sp != -1)
+      else if (GSPIndex != -1)
       {
-        record = sp;
+        record = GSPIndex;
       }
-      else if (sq != -1)
+      else if (CubicPolarStereoIndex != -1)
       {
-        record = sq;
+        record = CubicPolarStereoIndex;
       }
       // The record falls back from wind to pressure to sq, and to record 0 when none is set.
-      double cellArea = 1f / qn[record].X * (1f / qn[record].Y);
+      double cellArea = 1f / gridSpacing[record].X * (1f / gridSpacing[record].Y);
       double ratio = cellArea / pixelArea;
       if (ratio <= 20.0)
       {
-        tl = new decimal(1);
+        asteps = new decimal(1);
       }
       else if (ratio > 20.0 && ratio <= 200.0)
       {
-        tl = new decimal(2);
+        asteps = new decimal(2);
       }
       else if (ratio > 200.0 && ratio <= 1000.0)
       {
-        tl = new decimal(3);
+        asteps = new decimal(3);
       }
       else
       {
-        tl = new decimal(4);
+        asteps = new decimal(4);
       }
-      double spacing = qn[record].X * (double)tl;
+      double spacing = gridSpacing[record].X * (double)asteps;
       double steps = 1;
       while (0.006949999806238338 * steps < spacing)
       {
@@ -695,23 +696,23 @@ namespace WinClient
       }
       steps /= 10.0;
       int sliderValue = (int)steps;
-      if (sliderValue > nd.Maximum)
+      if (sliderValue > tb_Barb_MaxLengthPX.Maximum)
       {
-        nd.Value = nd.Maximum;
+        tb_Barb_MaxLengthPX.Value = tb_Barb_MaxLengthPX.Maximum;
       }
       else
       {
-        nd.Value = sliderValue;
+        tb_Barb_MaxLengthPX.Value = sliderValue;
       }
       // The nh value is the reverse of tl: tl 1 gives the maximum and tl 4 gives maximum minus 3.
-      nh.Value = (int)((decimal)nh.Maximum - tl) + 1;
+      tb_Barb_MinLengthPX.Value = (int)((decimal)tb_Barb_MinLengthPX.Maximum - asteps) + 1;
     }
 
     /// <summary>
     /// Draws the wind barbs, interpolating speed and direction in place in the current buffer. The
     /// buffer is therefore changed by each call with a fraction.
     /// </summary>
-    private void tw(decimal fraction, bool secondary)
+    private void DrawCurrentLayer(decimal fraction, bool secondary)
     {
       var pen = new Pen(Color.Red);
       PointF[] barb = new PointF[0];
@@ -719,30 +720,30 @@ namespace WinClient
       // passes the spacing test.
       var lastPoint = new PointF(500f, 500f);
       int record = 0;
-      __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.posandwindDataout[] current;
-      __n5feceb66ffc86f38d952786c.__n5feceb66ffc86f38d952786c.posandwindDataout[] next;
+      MainForm.posandwindDataout[] current;
+      MainForm.posandwindDataout[] next;
       Graphics graphics;
       decimal minimumSpacing;
       SharpMap.Map map;
       if (secondary)
       {
-        current = ry;
-        next = rz;
-        record = su;
-        pt = new Bitmap(kk.ClientSize.Width, kk.ClientSize.Height);
-        graphics = Graphics.FromImage(pt);
-        map = pl;
-        minimumSpacing = tm * (decimal)(float)qn[record].X;
+        current = overviewData3;
+        next = overviewData4;
+        record = flyspeedFastForwardMultiplierIndex;
+        WindfahnewhiteOutline = new Bitmap(mapBox1.ClientSize.Width, mapBox1.ClientSize.Height);
+        graphics = Graphics.FromImage(WindfahnewhiteOutline);
+        map = gmap;
+        minimumSpacing = dsteps * (decimal)(float)gridSpacing[record].X;
       }
       else
       {
-        current = rw;
-        next = rx;
-        record = sr;
-        pq = new Bitmap(kk.ClientSize.Width, kk.ClientSize.Height);
-        graphics = Graphics.FromImage(pq);
-        map = pm;
-        minimumSpacing = tl * (decimal)(float)qn[record].X;
+        current = overviewData1;
+        next = overviewData2;
+        record = CurrentIndex;
+        currentBitmap = new Bitmap(mapBox1.ClientSize.Width, mapBox1.ClientSize.Height);
+        graphics = Graphics.FromImage(currentBitmap);
+        map = exportMap;
+        minimumSpacing = asteps * (decimal)(float)gridSpacing[record].X;
       }
       graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
       for (int i = 0; i <= current.GetUpperBound(0); i++)
@@ -752,122 +753,122 @@ namespace WinClient
           current[i].tws = current[i].tws + (next[i].tws - current[i].tws) * (double)fraction;
           current[i].twd = tw(current[i].twd, next[i].twd, (double)fraction);
         }
-        var deltaX = Math.Abs((decimal)lastPoint.X - (decimal)(float)px.__n5feceb66ffc86f38d952786c[record].thedata[i].longitude);
-        var deltaY = Math.Abs((decimal)lastPoint.Y - (decimal)(float)px.__n5feceb66ffc86f38d952786c[record].thedata[i].latitude);
+        var deltaX = Math.Abs((decimal)lastPoint.X - (decimal)(float)gribData.Records[record].thedata[i].longitude);
+        var deltaY = Math.Abs((decimal)lastPoint.Y - (decimal)(float)gribData.Records[record].thedata[i].latitude);
         // A point is drawn only when it is at least minimumSpacing from the last drawn point on
         // both axes, or on one axis when the other is exactly equal. This thins the arrows along
         // rows and columns.
         if ((deltaX >= minimumSpacing && deltaY == new decimal(0)) || (deltaX >= minimumSpacing && deltaY >= minimumSpacing) || (deltaY >= minimumSpacing && deltaX == new decimal(0)))
         {
-          barb = tw(current[i].tws, current[i].twd, px.__n5feceb66ffc86f38d952786c[record].thedata[i].latitude, px.__n5feceb66ffc86f38d952786c[record].thedata[i].longitude, map);
+          barb = tw(current[i].tws, current[i].twd, gribData.Records[record].thedata[i].latitude, gribData.Records[record].thedata[i].longitude, map);
           if (secondary)
           {
             // Pens are picked in 5-knot bands from 7 upward, with below 3 and 3 to 7 as the lowest
             // bands. The secondary map uses its own pen set.
             if (current[i].tws < 3.0)
             {
-              pen = qv;
+              pen = borderPen_1f;
             }
             else if (current[i].tws >= 3.0 && current[i].tws < 7.0)
             {
-              pen = qw;
+              pen = borderPen_0f;
             }
             else if (current[i].tws >= 7.0 && current[i].tws < 12.0)
             {
-              pen = qx;
+              pen = borderPen_0;
             }
             else if (current[i].tws >= 12.0 && current[i].tws < 17.0)
             {
-              pen = qy;
+              pen = borderPen_2;
             }
             else if (current[i].tws >= 17.0 && current[i].tws < 22.0)
             {
-              pen = qz;
+              pen = borderPen_2b;
             }
             else if (current[i].tws >= 22.0 && current[i].tws < 27.0)
             {
-              pen = ra;
+              pen = borderPen_ImageView;
             }
             else if (current[i].tws >= 27.0 && current[i].tws < 32.0)
             {
-              pen = rb;
+              pen = rahmen_darkblue;
             }
             else if (current[i].tws >= 32.0 && current[i].tws < 37.0)
             {
-              pen = rc;
+              pen = strichPen3;
             }
             else if (current[i].tws >= 37.0 && current[i].tws < 42.0)
             {
-              pen = rd;
+              pen = strichPen4;
             }
             else if (current[i].tws >= 42.0 && current[i].tws < 47.0)
             {
-              pen = re;
+              pen = strichPen5;
             }
             else if (current[i].tws >= 47.0 && current[i].tws < 52.0)
             {
-              pen = rf;
+              pen = strichPen;
             }
             else if (current[i].tws >= 52.0 && current[i].tws < 57.0)
             {
-              pen = rg;
+              pen = strichPen2;
             }
             else if (current[i].tws >= 57.0)
             {
-              pen = rh;
+              pen = Kreuz;
             }
           }
           else if (current[i].tws < 3.0)
           {
-            pen = rj;
+            pen = rahmen_violet;
           }
           else if (current[i].tws >= 3.0 && current[i].tws < 7.0)
           {
-            pen = rk;
+            pen = rahmen_tuerkis;
           }
           else if (current[i].tws >= 7.0 && current[i].tws < 12.0)
           {
-            pen = rl;
+            pen = rahmen_pink;
           }
           else if (current[i].tws >= 12.0 && current[i].tws < 17.0)
           {
-            pen = rm;
+            pen = rahmen_schwarz;
           }
           else if (current[i].tws >= 17.0 && current[i].tws < 22.0)
           {
-            pen = rn;
+            pen = borderPen_white1p;
           }
           else if (current[i].tws >= 22.0 && current[i].tws < 27.0)
           {
-            pen = ro;
+            pen = borderpen_black1p;
           }
           else if (current[i].tws >= 27.0 && current[i].tws < 32.0)
           {
-            pen = rp;
+            pen = BarbPen;
           }
           else if (current[i].tws >= 32.0 && current[i].tws < 37.0)
           {
-            pen = rq;
+            pen = Gitterpen;
           }
           else if (current[i].tws >= 37.0 && current[i].tws < 42.0)
           {
-            pen = rr;
+            pen = borderPen_3;
           }
           else if (current[i].tws >= 42.0 && current[i].tws < 47.0)
           {
-            pen = rs;
+            pen = borderPen_4;
           }
           else if (current[i].tws >= 47.0 && current[i].tws < 52.0)
           {
-            pen = rt;
+            pen = rahmen_schwarz2;
           }
           else if (current[i].tws >= 52.0 && current[i].tws < 57.0)
           {
-            pen = ru;
+            pen = rahmen_gruen;
           }
           else if (current[i].tws >= 57.0)
           {
-            pen = rv;
+            pen = rahmen_violet2;
           }
           // The barb is a shaft drawn as two segments, plus up to three extra strokes depending on
           // how many points were returned.
@@ -888,8 +889,8 @@ namespace WinClient
           {
             graphics.DrawLine(pen, barb[7].X, barb[7].Y, barb[8].X, barb[8].Y);
           }
-          lastPoint.X = (float)px.__n5feceb66ffc86f38d952786c[record].thedata[i].longitude;
-          lastPoint.Y = (float)px.__n5feceb66ffc86f38d952786c[record].thedata[i].latitude;
+          lastPoint.X = (float)gribData.Records[record].thedata[i].longitude;
+          lastPoint.Y = (float)gribData.Records[record].thedata[i].latitude;
         }
       }
     }

@@ -9,6 +9,8 @@ using System.Threading;
 using System.Windows.Forms;
 using MapImage = SharpMap.Forms.MapImage;
 using Point = SharpMap.Geometries.Point;
+using App.Strings;
+using MyComparer = App.Strings.MainForm.RecordSorter;
 
 namespace WinClient
 {
@@ -39,14 +41,14 @@ namespace WinClient
             }
         }
 
-        private delegate void SetVisibleCallback(bool isvisible);
+        private delegate void DelegateHideTray(bool isvisible);
 
         private delegate int FileCallback(string file);
 
         public int AnimValue
         {
-            get { return oz.Value; }
-            set { oz.Value = value; }
+            get { return tb_Kartenvorlage.Value; }
+            set { tb_Kartenvorlage.Value = value; }
         }
 
         enum tools
@@ -56,93 +58,93 @@ namespace WinClient
         {
             base.OnMouseMove(e);
 
-            kk.Invalidate();
+            mapBox1.Invalidate();
 
             // sg is true only while the mouse is inside the data extent, the qa by qb rectangle
             // starting at pz. It picks between showing live values and placeholders.
-            if ((e.X < pz.X) || (e.X > pz.X + qa) || (e.Y < pz.Y) || (e.Y > pz.Y + qb))
+            if ((e.X < imageTopLeft.X) || (e.X > imageTopLeft.X + vmirror) || (e.Y < imageTopLeft.Y) || (e.Y > imageTopLeft.Y + hmirror))
             {
-                sg = false;
+                doAutomaticIsPlaying = false;
             }
             else
             {
-                sg = true;
+                doAutomaticIsPlaying = true;
             }
 
             //rubber band drawing
-            if (e.Button == System.Windows.Forms.MouseButtons.Left && sv != System.Drawing.Point.Empty)
+            if (e.Button == System.Windows.Forms.MouseButtons.Left && draggingPoint != System.Drawing.Point.Empty)
             {
-                kk.Invalidate();
-                sw = e.Location;
+                mapBox1.Invalidate();
+                currentDraggingPoint = e.Location;
             }
 
             // Nothing is read out until pixel or depth data are loaded.
-            if (!pj && !pk)
+            if (!ScanStatus && !mapBoxStatus)
             {
                 return;//no pixel data or no depth data
             }
 
-            if (!sg)
+            if (!doAutomaticIsPlaying)
             {
-                mr.Text = aa.ao.yh() + ts.GetString(aa.ao.yi());
-                mq.Text = aa.ao.yj() + ts.GetString(aa.ao.yk());
-                ms.Text = @as.Y.ToString(aa.ao.yl()) + aa.ao.ym() + @as.X.ToString(aa.ao.yl());
-                mp.Text = aa.ao.yn();
-                nj.Text = aa.ao.yh() + ts.GetString(aa.ao.yo());
+                kryptonLabelTransparenz.Text = aa.ao.yh() + stringResources.GetString(aa.ao.yi());
+                kryptonLabelLayerbreite.Text = aa.ao.yj() + stringResources.GetString(aa.ao.yk());
+                kryptonLabelRasterauflösung1.Text = @as.Y.ToString(aa.ao.yl()) + aa.ao.ym() + @as.X.ToString(aa.ao.yl());
+                kryptonLabelKarte.Text = aa.ao.yn();
+                kryptonLabelUhrzeit.Text = aa.ao.yh() + stringResources.GetString(aa.ao.yo());
             }
             else
             {
-                sy = @as;
+                lastscreenmarkerposition = @as;
 
                 //[0] is wind direction
                 //[1] is wind speed
                 Double[] theseconds = this.GetInterpolatedWind();
 
                 // The depth layer is stored in hundredths, so divide by 100 before display.
-                double depthval = this.GetInterpolatedValue(sp) / 100;
+                double depthval = this.GetInterpolatedValue(GSPIndex) / 100;
 
                 double extraval = 0;
 
                 // sq is -1 when the extra layer is absent. Otherwise its value is divided by the
                 // layer's timespan, unless that is 0.
-                if (sq != -1)
+                if (CubicPolarStereoIndex != -1)
                 {
-                    extraval = this.GetInterpolatedValue(sq);
+                    extraval = this.GetInterpolatedValue(CubicPolarStereoIndex);
 
 
-                    if (px.__n5feceb66ffc86f38d952786c[sq].timespan != 0)
+                    if (gribData.Records[CubicPolarStereoIndex].timespan != 0)
                     {
-                        extraval = extraval / px.__n5feceb66ffc86f38d952786c[sq].timespan;
+                        extraval = extraval / gribData.Records[CubicPolarStereoIndex].timespan;
                     }
 
                 }
 
-                mr.Text = theseconds[1].ToString(aa.ao.yl()) + aa.ao.xc() + ts.GetString(aa.ao.yi());
-                mq.Text = theseconds[0].ToString(aa.ao.yp()) + aa.ao.xc() + ts.GetString(aa.ao.yk());
-                ms.Text = @as.Y.ToString(aa.ao.yl()) + aa.ao.ym() + @as.X.ToString(aa.ao.yl());
+                kryptonLabelTransparenz.Text = theseconds[1].ToString(aa.ao.yl()) + aa.ao.xc() + stringResources.GetString(aa.ao.yi());
+                kryptonLabelLayerbreite.Text = theseconds[0].ToString(aa.ao.yp()) + aa.ao.xc() + stringResources.GetString(aa.ao.yk());
+                kryptonLabelRasterauflösung1.Text = @as.Y.ToString(aa.ao.yl()) + aa.ao.ym() + @as.X.ToString(aa.ao.yl());
 
                 // Values from 1000 up use a different number format from smaller ones.
-                mp.Text = (depthval >= 1000) ? depthval.ToString(aa.ao.ys()) + aa.ao.yr() : depthval.ToString(aa.ao.yq()) + aa.ao.yr();
+                kryptonLabelKarte.Text = (depthval >= 1000) ? depthval.ToString(aa.ao.ys()) + aa.ao.yr() : depthval.ToString(aa.ao.yq()) + aa.ao.yr();
 
-                nj.Text = extraval.ToString(aa.ao.yl()) + aa.ao.xc() + ts.GetString(aa.ao.yo());
+                kryptonLabelUhrzeit.Text = extraval.ToString(aa.ao.yl()) + aa.ao.xc() + stringResources.GetString(aa.ao.yo());
 
                 if (e.Button == System.Windows.Forms.MouseButtons.Left)
                 {
                     base.OnMouseMove(e);
-                    if ((e.Button == System.Windows.Forms.MouseButtons.Left) && (kk.ActiveTool == MapImage.Tools.ZoomIn))
+                    if ((e.Button == System.Windows.Forms.MouseButtons.Left) && (mapBox1.ActiveTool == MapImage.Tools.ZoomIn))
                     {
-                        kk.Invalidate();
-                        sw = e.Location;
+                        mapBox1.Invalidate();
+                        currentDraggingPoint = e.Location;
                     }
 
-                    System.Drawing.Point realscreenpoint = kk.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-                    System.Drawing.PointF otherscreenpoint = pm.WorldToImage(new Point(@as.X, @as.Y));
+                    System.Drawing.Point realscreenpoint = mapBox1.PointToScreen(new System.Drawing.Point(e.X, e.Y));
+                    System.Drawing.PointF otherscreenpoint = exportMap.WorldToImage(new Point(@as.X, @as.Y));
 
                     // The balloon is updated only when tv exists; the last flag is true when
                     // outside the data area.
-                    if (tv != null)
+                    if (form2 != null)
                     {
-                        if (sg)
+                        if (doAutomaticIsPlaying)
                         {
                             this.tw(realscreenpoint, new System.Drawing.Point((int)otherscreenpoint.X, (int)otherscreenpoint.Y), false);
                         }
@@ -166,11 +168,11 @@ namespace WinClient
         /// </summary>
         private Double[] GetInterpolatedWind()
         {
-            WeatherLibrary.NorwegianMetAPI.TWDTWSread.posandwindDataout[] datadata;
+            MainForm.posandwindDataout[] datadata;
             Double[] returnvalues = new Double[2];
             try
             {
-                datadata = Array.FindAll(rw, IsNearWindPoint);
+                datadata = Array.FindAll(overviewData1, IsNearWindPoint);
 
                 sortWindData[] shit = new sortWindData[4];
 
@@ -220,8 +222,8 @@ namespace WinClient
                     // Each row of z is one x column, matching intval's z[xi, yi] layout.
                     float[,] myangle = new float[,] { { shit[0].twd, shit[2].twd }, { shit[1].twd, shit[3].twd } };
                     float[,] myknot = new float[,] { { shit[0].tws, shit[2].tws }, { shit[1].tws, shit[3].tws } };
-                    double newvalx = intval(2, 2, myxc, myyc, myangle, sy.X, sy.Y, true);
-                    double newvaly = intval(2, 2, myxc, myyc, myknot, sy.X, sy.Y, false);
+                    double newvalx = intval(2, 2, myxc, myyc, myangle, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, true);
+                    double newvaly = intval(2, 2, myxc, myyc, myknot, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, false);
                     // Lifted angles can come out of interpolation above 360. Values from 359.5 up
                     // are moved down by 360 so they never show as 360.
                     if (newvalx >= 359.5)
@@ -294,30 +296,30 @@ namespace WinClient
         /// comes from the first selected layer among sr, sq, sp, else 0.5 degrees; qn X is compared
         /// against longitude and Y against latitude.
         /// </summary>
-        private bool IsNearWindPoint(WeatherLibrary.NorwegianMetAPI.TWDTWSread.posandwindDataout tripdata)
+        private bool IsNearWindPoint(MainForm.posandwindDataout tripdata)
         {
             // The names are swapped: xdiff is the latitude difference and ydiff the longitude
             // difference. The test below pairs them correctly.
-            double xdiff = this.sy.Y - tripdata.position.Y;
-            double ydiff = this.sy.X - tripdata.position.X;
+            double xdiff = this.lastscreenmarkerposition.Y - tripdata.position.Y;
+            double ydiff = this.lastscreenmarkerposition.X - tripdata.position.X;
 
             double xtest = 0.5;
             double ytest = 0.5;
 
-            if (sr != -1)
+            if (CurrentIndex != -1)
             {
-                xtest = qn[sr].X;
-                ytest = qn[sr].Y;
+                xtest = gridSpacing[CurrentIndex].X;
+                ytest = gridSpacing[CurrentIndex].Y;
             }
-            else if (sq != -1)
+            else if (CubicPolarStereoIndex != -1)
             {
-                xtest = qn[sq].X;
-                ytest = qn[sq].Y;
+                xtest = gridSpacing[CubicPolarStereoIndex].X;
+                ytest = gridSpacing[CubicPolarStereoIndex].Y;
             }
-            else if (sp != -1)
+            else if (GSPIndex != -1)
             {
-                xtest = qn[sp].X;
-                ytest = qn[sp].Y;
+                xtest = gridSpacing[GSPIndex].X;
+                ytest = gridSpacing[GSPIndex].Y;
             }
 
             if (Math.Abs(xdiff) <= ytest && Math.Abs(ydiff) <= xtest)
@@ -341,13 +343,13 @@ namespace WinClient
                 return 0;
             }
 
-            NetCDFDatareader.NetCDFDataset.Datapoint[] datadata;
-            datadata = Array.FindAll(px.__n5feceb66ffc86f38d952786c[zmap].thedata, IsNearDataPoint);
+            GribDecoder.Datapoint[] datadata;
+            datadata = Array.FindAll(gribData.Records[zmap].thedata, IsNearDataPoint);
             double retvalue = 0;
 
             if (datadata.Length == 4)
             {
-                MyComparer cryer = new MyComparer(typeof(NetCDFDatareader.NetCDFDataset.Datapoint), "longitude");
+                MyComparer cryer = new MyComparer(typeof(GribDecoder.Datapoint), "longitude");
                 Array.Sort(datadata, cryer);
 
                 // Corners come from entries 0 and 3, the westmost and eastmost after sorting by
@@ -355,7 +357,7 @@ namespace WinClient
                 float[] myxc = new float[] { datadata[0].longitude, datadata[3].longitude };
                 float[] myyc = new float[] { datadata[0].latitude, datadata[3].latitude };
                 float[,] myangle = new float[,] { { datadata[0].zdata, datadata[2].zdata }, { datadata[1].zdata, datadata[3].zdata } };
-                double newvalx = intval(2, 2, myxc, myyc, myangle, sy.X, sy.Y, false);
+                double newvalx = intval(2, 2, myxc, myyc, myangle, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, false);
                 return newvalx;
             }
             else
@@ -364,28 +366,28 @@ namespace WinClient
             }
         }
 
-        private bool IsNearDataPoint(NetCDFDatareader.NetCDFDataset.Datapoint tripdata)
+        private bool IsNearDataPoint(GribDecoder.Datapoint tripdata)
         {
-            double xdiff = this.sy.Y - tripdata.latitude;
-            double ydiff = this.sy.X - tripdata.longitude;
+            double xdiff = this.lastscreenmarkerposition.Y - tripdata.latitude;
+            double ydiff = this.lastscreenmarkerposition.X - tripdata.longitude;
 
             double xtest = 0.5;
             double ytest = 0.5;
 
-            if (sr != -1)
+            if (CurrentIndex != -1)
             {
-                xtest = qn[sr].X;
-                ytest = qn[sr].Y;
+                xtest = gridSpacing[CurrentIndex].X;
+                ytest = gridSpacing[CurrentIndex].Y;
             }
-            else if (sq != -1)
+            else if (CubicPolarStereoIndex != -1)
             {
-                xtest = qn[sq].X;
-                ytest = qn[sq].Y;
+                xtest = gridSpacing[CubicPolarStereoIndex].X;
+                ytest = gridSpacing[CubicPolarStereoIndex].Y;
             }
-            else if (sp != -1)
+            else if (GSPIndex != -1)
             {
-                xtest = qn[sp].X;
-                ytest = qn[sp].Y;
+                xtest = gridSpacing[GSPIndex].X;
+                ytest = gridSpacing[GSPIndex].Y;
             }
 
             if (Math.Abs(xdiff) <= ytest && Math.Abs(ydiff) <= xtest)
@@ -469,14 +471,14 @@ namespace WinClient
 
             if (chk.Checked == true)
             {
-                te = true;
+                gridDraw = true;
             }
             else
             {
-                te = false;
+                gridDraw = false;
             }
 
-            kk.Invalidate();
+            mapBox1.Invalidate();
         }
 
         private void OverlayOptionC_CheckedChanged(object sender, System.EventArgs e)
@@ -485,14 +487,14 @@ namespace WinClient
 
             if (chk.Checked == true)
             {
-                tg = true;
+                log_mod_on = true;
             }
             else
             {
-                tg = false;
+                log_mod_on = false;
             }
 
-            kk.Invalidate();
+            mapBox1.Invalidate();
         }
 
         private void OverlayOptionB_CheckedChanged(object sender, System.EventArgs e)
@@ -501,38 +503,38 @@ namespace WinClient
 
             if (chk.Checked == true)
             {
-                tf = true;
+                loaddatawithoutindex = true;
             }
             else
             {
-                tf = false;
+                loaddatawithoutindex = false;
             }
 
-            kk.Invalidate();
+            mapBox1.Invalidate();
         }
 
         private void LevelBox_Changed(object sender, EventArgs e)
         {
-            this.tk = Convert.ToInt32(na.Text);
-            this.aoi(si);
+            this.readsettingsint = Convert.ToInt32(cb_nauticalMile.Text);
+            this.TimeSlider_ValueChanged(timeSlider1Value);
         }
 
         private void TransparencyBar_ValueChanged(object sender, decimal value)
         {
             // The bar value times 10 is stored in sf.
-            this.sf = ((int)(value) * 10);
+            this.currentindex = ((int)(value) * 10);
 
-            if (this.pj)
+            if (this.ScanStatus)
             {
-                this.ub(false);
+                this.CopyParameterToOtherTabControl(false);
             }
         }
 
 
         private void ShowInfoBalloon_Click(object sender, System.EventArgs e)
         {
-            System.Drawing.Point artest = kk.PointToScreen(new System.Drawing.Point(50, 50));
-            System.Drawing.Point otherscreenpoint = new System.Drawing.Point((int)this.pz.X + 20, (int)this.pz.Y + 20);
+            System.Drawing.Point artest = mapBox1.PointToScreen(new System.Drawing.Point(50, 50));
+            System.Drawing.Point otherscreenpoint = new System.Drawing.Point((int)this.imageTopLeft.X + 20, (int)this.imageTopLeft.Y + 20);
             this.tw(artest, otherscreenpoint, true);
 
         }
@@ -541,11 +543,11 @@ namespace WinClient
         {
             // Reverses the bar so its top gives level 1. Example: maximum 10 and value 10 gives 1,
             // value 1 gives 10.
-            this.tl = (nh.Maximum - value) + 1;
+            this.asteps = (tb_Barb_MinLengthPX.Maximum - value) + 1;
 
-            if (this.pj)
+            if (this.ScanStatus)
             {
-                this.ub(false);
+                this.CopyParameterToOtherTabControl(false);
             }
         }
 
@@ -598,38 +600,38 @@ namespace WinClient
             base.OnMouseDown(e);
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
-                sv = e.Location;
-                td = false;
-                if (to == tools.zoom_in)
+                draggingPoint = e.Location;
+                riController = false;
+                if (previousTool == tools.zoom_in)
                 {
-                    tr = true;
+                    zoomin_isdragging = true;
                 }
             }
-            kk.Invalidate();
+            mapBox1.Invalidate();
         }
 
         private void MapMouseUp(Point worldPos, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Drawing.Point endPoint = sw;
+            System.Drawing.Point endPoint = currentDraggingPoint;
 
-            if (tc)
+            if (flag)
             {
-                System.Drawing.Point screenPoint = kk.PointToScreen(new System.Drawing.Point(e.X, e.Y));
-                if (sg)
+                System.Drawing.Point screenPoint = mapBox1.PointToScreen(new System.Drawing.Point(e.X, e.Y));
+                if (doAutomaticIsPlaying)
                 {
                     this.tw(screenPoint, new System.Drawing.Point(e.X, e.Y), false);
-                    sw = e.Location;
-                    sx = e.Location;
-                    td = true;
+                    currentDraggingPoint = e.Location;
+                    scaleLenControlPoint = e.Location;
+                    riController = true;
                 }
                 else
                 {
                     this.tw(screenPoint, new System.Drawing.Point(e.X, e.Y), true);
-                    td = false;
+                    riController = false;
                 }
             }
 
-            if (to == tools.zoom_in && e.Button == System.Windows.Forms.MouseButtons.Left)
+            if (previousTool == tools.zoom_in && e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 // No drag was recorded, so treat it as a single click. A drag that ends on screen
                 // row or column 0 also lands here.
@@ -638,21 +640,21 @@ namespace WinClient
                     //single click: zoom in around the clicked point
                     this.Cursor = Cursors.WaitCursor;
                     // 0.7 is the zoom factor per click on the map's Zoom value.
-                    pm.Zoom *= 0.7;
-                    pm.Center = worldPos;
-                    if (pj || pk)
+                    exportMap.Zoom *= 0.7;
+                    exportMap.Center = worldPos;
+                    if (ScanStatus || mapBoxStatus)
                     {
-                        this.ub(true);
+                        this.CopyParameterToOtherTabControl(true);
                     }
-                    kk.Refresh();
+                    mapBox1.Refresh();
                     this.Cursor = Cursors.Default;
                     return;
                 }
 
-                tr = false;
+                zoomin_isdragging = false;
                 List<SharpMap.Geometries.Geometry> corners = new List<SharpMap.Geometries.Geometry>();
-                corners.Add(pm.ImageToWorld(new PointF(sv.X, sv.Y)));
-                corners.Add(pm.ImageToWorld(new PointF(endPoint.X, endPoint.Y)));
+                corners.Add(exportMap.ImageToWorld(new PointF(draggingPoint.X, draggingPoint.Y)));
+                corners.Add(exportMap.ImageToWorld(new PointF(endPoint.X, endPoint.Y)));
                 SharpMap.Geometries.BoundingBox box = new SharpMap.Geometries.BoundingBox(corners);
                 // Drags that cover half a square world unit or less are ignored, which avoids
                 // zooming to a sliver from a tiny accidental drag.
@@ -660,17 +662,17 @@ namespace WinClient
                 {
                     return;
                 }
-                pm.ZoomToBox(box);
-                if (pj || pk)
+                exportMap.ZoomToBox(box);
+                if (ScanStatus || mapBoxStatus)
                 {
-                    this.ub(true);
+                    this.CopyParameterToOtherTabControl(true);
                 }
-                kk.Refresh();
+                mapBox1.Refresh();
             }
 
             // Clears the rubber band end so the next click is not read as a drag. It is skipped on
             // the two early returns above.
-            sw = System.Drawing.Point.Empty;
+            currentDraggingPoint = System.Drawing.Point.Empty;
         }
 
         /// <summary>
@@ -705,43 +707,43 @@ namespace WinClient
                 cleanfiles(frameFolder, aa.ao.xv());
                 cleanfiles(frameFolder, aa.ao.xw());
 
-                sk = 0;
-                ua(0, true);
+                targetlon = 0;
+                TimeSlider1_ValueChanged(0, true);
 
-                TimeSpan step = new TimeSpan(0, qh, 0);
+                TimeSpan step = new TimeSpan(0, checkedlistboxindex1, 0);
                 int frame = 0;
                 decimal percent = 0;
-                TimeSpan span = sd[sd.Length - 1].Subtract(sd[0]);
+                TimeSpan span = timestamps[timestamps.Length - 1].Subtract(timestamps[0]);
                 decimal totalMinutes = (decimal)span.TotalMinutes;
                 // Frames are counted inclusive of both ends. Example: 24 hours at 180-minute steps
                 // gives 1440 / 180 + 1 = 9.
-                decimal frameCount = totalMinutes / qh + 1;
+                decimal frameCount = totalMinutes / checkedlistboxindex1 + 1;
                 string format = settings.GetSetting(aa.ao.xx(), aa.ao.xs());
 
                 // do-while, so at least one frame is rendered even when the range is empty or qh
                 // exceeds it.
                 do
                 {
-                    this.tw(sk, format, frame);
+                    this.SaveAnimationFrame(targetlon, format, frame);
                     frame++;
-                    sm = sm.Add(step);
-                    this.tw(sm, true);
+                    forecastStatus = forecastStatus.Add(step);
+                    this.SelectTime(forecastStatus, true);
                     // decimal division keeps the fraction, so progress is not truncated to 0
                     // before the last frame.
                     percent = frame / frameCount * 100;
-                    nn.ReportProgress((int)percent);
-                } while (sm <= sd[sd.GetUpperBound(0)] && !nn.CancellationPending);
+                    BackgroundWorkerImageTransfer.ReportProgress((int)percent);
+                } while (forecastStatus <= timestamps[timestamps.GetUpperBound(0)] && !BackgroundWorkerImageTransfer.CancellationPending);
 
-                if (nn.CancellationPending)
+                if (BackgroundWorkerImageTransfer.CancellationPending)
                 {
                     e.Cancel = true;
                     return;
                 }
 
-                si = 0;
-                ua(0, true);
+                targetlon = 0;
+                TimeSlider1_ValueChanged(0, true);
 
-                e.Result = frame.ToString() + aa.ao.xc() + ts.GetString(aa.ao.xy()) + aa.ao.xc() + frameCount.ToString() + aa.ao.xc() + ts.GetString(aa.ao.xz());
+                e.Result = frame.ToString() + aa.ao.xc() + stringResources.GetString(aa.ao.xy()) + aa.ao.xc() + frameCount.ToString() + aa.ao.xc() + stringResources.GetString(aa.ao.xz());
             }
             catch (Exception ex)
             {
@@ -752,13 +754,13 @@ namespace WinClient
 
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            if (no.Visible)
+            if (toolStripProgressBar1.Visible)
             {
-                no.Value = e.ProgressPercentage;
+                toolStripProgressBar1.Value = e.ProgressPercentage;
             }
             else
             {
-                jm.Value = e.ProgressPercentage;
+                progressDownload.Value = e.ProgressPercentage;
             }
             // Sleeping here blocks the UI thread for 100 ms on every report.
             Thread.Sleep(100);
@@ -766,31 +768,31 @@ namespace WinClient
 
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            mj.Text = ts.GetString(aa.ao.xm());
-            no.Visible = false;
-            no.Value = 0;
-            jm.Visible = false;
-            jm.Value = 0;
+            toolStripButton3.Text = stringResources.GetString(aa.ao.xm());
+            toolStripProgressBar1.Visible = false;
+            toolStripProgressBar1.Value = 0;
+            progressDownload.Visible = false;
+            progressDownload.Value = 0;
 
             if (e.Error != null)
             {
-                MessageBox.Show(ts.GetString(aa.ao.xn()));
+                MessageBox.Show(stringResources.GetString(aa.ao.xn()));
             }
             else if (e.Cancelled)
             {
-                ll.Visible = true;
-                ll.ShowBalloon(diverse.Interop.BalloonIconStyle.Info, ts.GetString(aa.ao.xo()), aa.ao.xp(), 11000);
-                qk = new Thread(new ThreadStart(C));
-                qk.Start();
+                balloonDataready.Visible = true;
+                balloonDataready.ShowBalloon(diverse.Interop.BalloonIconStyle.Info, stringResources.GetString(aa.ao.xo()), aa.ao.xp(), 11000);
+                renderThread = new Thread(new ThreadStart(delfadeout));
+                renderThread.Start();
             }
             else
             {
-                ll.Visible = true;
-                ll.ShowBalloon(diverse.Interop.BalloonIconStyle.Info, ts.GetString(aa.ao.xq()) + aa.ao.xr() + e.Result.ToString(), aa.ao.xp(), 11000);
-                qk = new Thread(new ThreadStart(C));
-                qk.Start();
-                jz.SelectedIndex = 2;
-                ju.SelectedIndex = 2;
+                balloonDataready.Visible = true;
+                balloonDataready.ShowBalloon(diverse.Interop.BalloonIconStyle.Info, stringResources.GetString(aa.ao.xq()) + aa.ao.xr() + e.Result.ToString(), aa.ao.xp(), 11000);
+                renderThread = new Thread(new ThreadStart(delfadeout));
+                renderThread.Start();
+                kryptonNavigatorMapView.SelectedIndex = 2;
+                tabControl1.SelectedIndex = 2;
                 LoadFirstFrameThumbnail();
             }
 
@@ -812,44 +814,44 @@ namespace WinClient
                 string[] pathParts = files[0].Split('\\');
                 string fileName = pathParts[pathParts.Length - 1];
                 string[] nameParts = fileName.Split('_');
-                ta = fileName.Replace(aa.ao.xl() + nameParts[nameParts.Length - 1], aa.ao.vy());
+                skripturlnew = fileName.Replace(aa.ao.xl() + nameParts[nameParts.Length - 1], aa.ao.vy());
 
                 // Image.FromFile keeps the file open while the image lives.
                 Image image = Image.FromFile(files[0]);
                 Image thumbnail = image.GetThumbnailImage(145, 75, new Image.GetThumbnailImageAbort(ThumbnailCallback), IntPtr.Zero);
 
-                od.Text = ta;
-                oc.BackgroundImage = thumbnail;
-                pa.Enabled = true;
-                pb.Enabled = true;
+                labelOptionMarker.Text = skripturlnew;
+                panelBereich.BackgroundImage = thumbnail;
+                myXPButtonpy.Enabled = true;
+                myXPButton_wlay.Enabled = true;
                 return;
             }
 
-            pa.Enabled = false;
-            pb.Enabled = false;
+            myXPButtonpy.Enabled = false;
+            myXPButton_wlay.Enabled = false;
         }
 
         private void CreateAnimator(string[] files)
         {
-            Graphics graphics = nq.CreateGraphics();
+            Graphics graphics = kartenvorlage.CreateGraphics();
             sn = new aa.af(graphics, files);
-            oz.Maximum = files.Length - 1;
+            tb_Kartenvorlage.Maximum = files.Length - 1;
             // With fewer than 10 frames the tick frequency becomes 0.
-            oz.TickFrequency = oz.Maximum / 10;
+            tb_Kartenvorlage.TickFrequency = tb_Kartenvorlage.Maximum / 10;
             sn.progress += new aa.af.frameupdate(Animator_Progress);
             sn.endofanim += new aa.af.endofanimdelegate(Animator_EndOfAnimation);
         }
 
         private void Animator_Progress(int frame)
         {
-            oz.Value = frame;
-            nq.Invalidate();
+            tb_Kartenvorlage.Value = frame;
+            kartenvorlage.Invalidate();
         }
 
         private void Animator_EndOfAnimation()
         {
-            pa.Image = (Image)tt.GetObject(aa.ao.wi());
-            pa.Text = aa.ao.xg();
+            myXPButtonpy.Image = (Image)imageResources.GetObject(aa.ao.wi());
+            myXPButtonpy.Text = aa.ao.xg();
         }
 
         private string[] GetSortedFiles(string folder, string pattern)
@@ -857,7 +859,7 @@ namespace WinClient
             DirectoryInfo directory = new DirectoryInfo(folder);
             FileInfo[] infos = directory.GetFiles(pattern);
             string[] paths = new string[infos.Length];
-            Array.Sort(infos, new aa.al());
+            Array.Sort(infos, new FileDateComparer());
 
             int index = 0;
             foreach (FileInfo info in infos)
@@ -877,22 +879,22 @@ namespace WinClient
 
             // The button text is the play or pause state; it is compared against the same strings
             // written below.
-            if (pa.Text == aa.ao.xg())
+            if (myXPButtonpy.Text == aa.ao.xg())
             {
                 int delay = GetFrameDelay();
                 string[] files = GetSortedFiles(Application.StartupPath + aa.ao.xh(), aa.ao.xi());
                 CreateAnimator(files);
-                sn.dy(oy.Checked, delay);
-                pa.Image = (Image)tt.GetObject(aa.ao.wj());
-                pa.Text = aa.ao.xj();
+                sn.dy(checkBoxOption7.Checked, delay);
+                myXPButtonpy.Image = (Image)imageResources.GetObject(aa.ao.wj());
+                myXPButtonpy.Text = aa.ao.xj();
                 return;
             }
 
-            if (pa.Text == aa.ao.xj())
+            if (myXPButtonpy.Text == aa.ao.xj())
             {
                 sn.ec(false);
-                pa.Image = (Image)tt.GetObject(aa.ao.wi());
-                pa.Text = aa.ao.xg();
+                myXPButtonpy.Image = (Image)imageResources.GetObject(aa.ao.wi());
+                myXPButtonpy.Text = aa.ao.xg();
             }
         }
 
@@ -903,9 +905,9 @@ namespace WinClient
         /// </summary>
         private int GetFrameDelay()
         {
-            ov.Value = pg.GetSetting(aa.ao.xb(), 5);
+            tb_Renderstress.Value = appSettings.GetSetting(aa.ao.xb(), 5);
             int delay = 500;
-            switch (ov.Value)
+            switch (tb_Renderstress.Value)
             {
                 case 1:
                     delay = 1500;
@@ -943,12 +945,12 @@ namespace WinClient
 
         private void StopButton_Click(object sender, EventArgs e)
         {
-            oz.Value = oz.Minimum;
+            tb_Kartenvorlage.Value = tb_Kartenvorlage.Minimum;
             if (sn != null)
             {
                 sn.ec(true);
-                pa.Image = (Image)tt.GetObject(aa.ao.wi());
-                pa.Text = aa.ao.xg();
+                myXPButtonpy.Image = (Image)imageResources.GetObject(aa.ao.wi());
+                myXPButtonpy.Text = aa.ao.xg();
             }
         }
 
@@ -957,7 +959,7 @@ namespace WinClient
             if (sn != null)
             {
                 sn.dy((int)value, false);
-                nq.Invalidate();
+                kartenvorlage.Invalidate();
             }
         }
 
@@ -967,14 +969,14 @@ namespace WinClient
         /// </summary>
         private string GetIntervalText(ref double t)
         {
-            if (this.sd.Length == 1)
+            if (this.timestamps.Length == 1)
             {
                 return aa.ao.vy();
             }
 
             string tg = aa.ao.vy();
 
-            TimeSpan dx = this.sd[1].Subtract(this.sd[0]);
+            TimeSpan dx = this.timestamps[1].Subtract(this.timestamps[0]);
             t = dx.TotalMinutes;
 
             double ds = dx.TotalHours;
@@ -986,7 +988,7 @@ namespace WinClient
 
             if (dy != 0)
             {
-                tg = dy.ToString() + aa.ao.xc() + ts.GetString(aa.ao.xd()) + aa.ao.xc();
+                tg = dy.ToString() + aa.ao.xc() + stringResources.GetString(aa.ao.xd()) + aa.ao.xc();
             }
 
             if (dz != 0)
@@ -996,7 +998,7 @@ namespace WinClient
 
             if (dy == 0)
             {
-                tg = tg + aa.ao.xc() + ts.GetString(aa.ao.xf());
+                tg = tg + aa.ao.xc() + stringResources.GetString(aa.ao.xf());
             }
 
             return tg;
@@ -1021,7 +1023,7 @@ namespace WinClient
             switch (index)
             {
                 case 0:
-                    if (!pj) { return; };
+                    if (!ScanStatus) { return; };
                     name = this.GetIntervalText(ref value);
 
                     break;
@@ -1045,8 +1047,8 @@ namespace WinClient
                     break;
             }
 
-            nr.Text = name;
-            qi = (int)value;
+            toolStripButton_ToolsMenu.Text = name;
+            actualfolderwriteindex = (int)value;
 
 
         }
@@ -1059,7 +1061,7 @@ namespace WinClient
         {
             if (this.CountAlignments() == 0)
             {
-                this.oi.Checked = true;
+                this.rdoTarget_1.Checked = true;
             }
             ua();
         }
@@ -1068,7 +1070,7 @@ namespace WinClient
         {
             if (this.CountAlignments() == 0)
             {
-                this.oh.Checked = true;
+                this.rdoTarget_2.Checked = true;
             }
             ua();
         }
@@ -1077,7 +1079,7 @@ namespace WinClient
         {
             if (this.CountAlignments() == 0)
             {
-                this.og.Checked = true;
+                this.rdoTarget_3.Checked = true;
             }
             ua();
         }
@@ -1086,17 +1088,17 @@ namespace WinClient
         {
             int tl = 0;
 
-            if (oi.Checked)
+            if (rdoTarget_1.Checked)
             {
                 tl++;
             }
 
-            if (og.Checked)
+            if (rdoTarget_3.Checked)
             {
                 tl++;
             }
 
-            if (oh.Checked)
+            if (rdoTarget_2.Checked)
             {
                 tl++;
             }
@@ -1114,7 +1116,7 @@ namespace WinClient
         {
             if (sn != null)
             {
-                ov.Value++;
+                tb_Renderstress.Value++;
             }
         }
 
@@ -1122,7 +1124,7 @@ namespace WinClient
         {
             if (sn != null)
             {
-                ov.Value--;
+                tb_Renderstress.Value--;
             }
         }
 
@@ -1131,7 +1133,7 @@ namespace WinClient
             int newv = (int)value;
             // The speed is saved even while nothing is playing, so the next Play picks it up
             // through GetFrameDelay.
-            pg.PutSetting(aa.ao.xb(), newv);
+            appSettings.PutSetting(aa.ao.xb(), newv);
 
             if (sn != null)
             {
@@ -1187,7 +1189,7 @@ namespace WinClient
         {
             if (sn != null)
             {
-                sn.dz(oy.Checked);
+                sn.dz(checkBoxOption7.Checked);
             }
         }
 
@@ -1201,20 +1203,20 @@ namespace WinClient
         {
             // With Show All on, both sub-options are turned off and locked. Turning it off
             // re-enables them with only kx checked.
-            if (lc.Checked)
+            if (cb_Color.Checked)
             {
-                kx.Enabled = false;
-                kw.Enabled = false;
+                rdonfo.Enabled = false;
+                rdoogfi.Enabled = false;
 
-                kx.Checked = false;
-                kw.Checked = false;
+                rdonfo.Checked = false;
+                rdoogfi.Checked = false;
             }
             else
             {
-                kx.Enabled = true;
-                kw.Enabled = true;
+                rdonfo.Enabled = true;
+                rdoogfi.Enabled = true;
 
-                kx.Checked = true;
+                rdonfo.Checked = true;
 
                 ua();
             }

@@ -17,7 +17,6 @@ using SharpMap.Layers;
 using SharpMap.Rendering;
 using SharpMap.Rendering.Thematics;
 using SharpMap.Styles;
-using Microsoft.Web.Services3;
 
 
 namespace WinClient
@@ -30,16 +29,16 @@ namespace WinClient
 
         private System.Windows.Forms.OpenFileDialog openFileDialog;
         private System.Windows.Forms.StatusStrip statusStrip;
-        private System.Windows.Forms.ToolStripStatusLabel statusText;
-        private System.Windows.Forms.ToolStripProgressBar progressBar;
+        private System.Windows.Forms.ToolStripStatusLabel lblStatus;
+        private System.Windows.Forms.ToolStripProgressBar progressDownload;
         private FileTransferUpload fileTransfer;
-        private FileTransferDownload file_Transfer_Download;
+        private FileTransferDownload fileDownloader;
         private System.ComponentModel.BackgroundWorker backgroundWorker;
-        private System.Windows.Forms.CheckBox checkBox1;
+        private System.Windows.Forms.CheckBox chbChunk;
         private System.Windows.Forms.NumericUpDown numericUpDown1;
-        private System.Windows.Forms.Button button4;
-        private System.Windows.Forms.ListBox listBox1;
-        private ComponentFactory.Krypton.Navigator.KryptonNavigator kryptonNavigatorTools;
+        private System.Windows.Forms.Button btnDownload;
+        private System.Windows.Forms.ListBox lstFiles;
+        private ComponentFactory.Krypton.Navigator.KryptonNavigator tabControl1;
         private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPageExplorer;
         private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPageDownload;
         private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer kryptonSplitContainer1;
@@ -47,18 +46,18 @@ namespace WinClient
         private ComponentFactory.Krypton.Navigator.KryptonNavigator kryptonNavigatorMapView;
         private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPageMapView;
         private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton toolStripButtonZitiLaden;
+        private System.Windows.Forms.ToolStripButton btnZoomIn;
         private System.Windows.Forms.ToolStripButton toolStripButtonIdentity;
-        private System.Windows.Forms.ToolStripButton toolStripButtonRefresh;
+        private System.Windows.Forms.ToolStripButton btnPan;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripButton toolStripButtonSettings;
-        private SharpMap.Forms.MapImage Map_Img;
+        private System.Windows.Forms.ToolStripButton btnPlay;
+        private SharpMap.Forms.MapImage gis;
         private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPageImageView;
-        private SharpMap.Forms.MapImage kartenAnsicht;
+        private SharpMap.Forms.MapImage mapBox1;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private isail.Controls.Grouper grouperImageTimeBrowser;
-        private System.Windows.Forms.Button buttonPredImg;
+        private System.Windows.Forms.Button btnContactServer;
         private System.Windows.Forms.TextBox textBoxTimeCatalog;
         private System.Windows.Forms.TextBox textBoxLat;
         private System.Windows.Forms.TextBox textBoxLon;
@@ -66,29 +65,29 @@ namespace WinClient
         private isail.Controls.Grouper groupBox2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.GroupBox gb_WindFlowLines;
-        private System.Windows.Forms.RadioButton rb_direction;
-        private System.Windows.Forms.RadioButton rb_strength;
-        private System.Windows.Forms.ComboBox cb_theme;
+        private System.Windows.Forms.RadioButton rdoogfi;
+        private System.Windows.Forms.RadioButton rdonfo;
+        private System.Windows.Forms.ComboBox cbGridWidth;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ComboBox cb_Layers;
+        private System.Windows.Forms.ComboBox cbGridHeight;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.CheckBox cb_Color;
-        private System.Windows.Forms.NumericUpDown ud_Alpha;
+        private System.Windows.Forms.NumericUpDown splice;
         private isail.Controls.Grouper grouperDisplaySettings;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox tbServerDatumsZeit;
+        private System.Windows.Forms.TextBox tbLocpath;
         private System.Windows.Forms.Button buttonDownload;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.ComboBox comboBox3;
+        private System.Windows.Forms.ComboBox cbModelType;
         private System.Windows.Forms.CheckBox checkBox2;
-        private diverse.Windows.Forms.NotifyIcon notifyIcon;
+        private diverse.Windows.Forms.NotifyIcon balloonDataready;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem beendenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ausführlichereBedienungsanleitungToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem überToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripButton toolStripButtonInfoBox;
-        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownKoordinate;
+        private System.Windows.Forms.ToolStripButton btnMeasure;
+        private System.Windows.Forms.ToolStripDropDownButton tsmiFilters;
         private System.Windows.Forms.ToolTip toolTipDisplayHint;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripButton toolStripButtondLock;
@@ -100,9 +99,9 @@ namespace WinClient
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
         private System.Windows.Forms.ToolStripButton toolStripButton_resetMapView;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
-        private System.Windows.Forms.ToolStripButton toolStripButton_unzoomTool;
-        private System.Windows.Forms.ToolStripButton toolStripButton_moveTool;
-        private System.Windows.Forms.ToolStripSplitButton toolStripButton_zoomStep;
+        private System.Windows.Forms.ToolStripButton btnPrevious;
+        private System.Windows.Forms.ToolStripButton btnNext;
+        private System.Windows.Forms.ToolStripSplitButton timeMenuItem;
         private System.Windows.Forms.CheckBox checkBoxBereichAnzeige;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripButton toolStripButton3;
@@ -118,9 +117,9 @@ namespace WinClient
         private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabelRasterauflösung;
         private isail.Controls.Grouper grouper1;
         private isail.Controls.Grouper grouper2;
-        private System.Windows.Forms.CheckBox cb_Linienauflösung;
-        private System.Windows.Forms.CheckBox cb_zoom2msp;
-        private System.Windows.Forms.CheckBox cb_InvDir;
+        private System.Windows.Forms.CheckBox gspMenuItem;
+        private System.Windows.Forms.CheckBox cubicPolarStereoMenuItem;
+        private System.Windows.Forms.CheckBox currentMenuItem;
         private System.Windows.Forms.Label label80;
         private System.Windows.Forms.ComboBox cb_nauticalMile;
         private EConTech.Windows.MACUI.MACTrackBar tb_GitterAlpha;
@@ -150,11 +149,11 @@ namespace WinClient
         private System.Windows.Forms.Panel panelBereich;
         private System.Windows.Forms.Label labelOptionMarker;
         private System.Windows.Forms.GroupBox groupBoxOptionHL;
-        private System.Windows.Forms.CheckBox checkBoxOption3;
-        private System.Windows.Forms.CheckBox checkBoxOption2;
-        private System.Windows.Forms.CheckBox checkBoxOption1;
-        private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem einstellungenToolStripMenuItem1;
+        private System.Windows.Forms.CheckBox rdoTarget_3;
+        private System.Windows.Forms.CheckBox rdoTarget_2;
+        private System.Windows.Forms.CheckBox rdoTarget_1;
+        private System.Windows.Forms.ToolStripMenuItem playMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem stopMenuItem;
         private System.Windows.Forms.ToolStripMenuItem prognoseZuruecksetzenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reloadLocationListToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
@@ -197,38 +196,40 @@ namespace WinClient
 
         #region Variables
         /// <summary>
-        /// Holds the shared default settings instance, so a change made through this field is seen
-        /// by every other user of Settings.Default.
+        /// The form's own settings instance; the constructor creates it before anything reads it.
         /// </summary>
-        private Settings settings = Settings.Default;
+        private Settings appSettings;
         private bool workerTaskAborted = false;
         /// <summary>
         /// -1 marks that no decode task is active; any value of zero or more is taken as the
         /// running task's index.
         /// </summary>
         private int activeWorkerDecodeTask = -1;
-        private bool msgbox_reset = false;
-        private bool workerMapperWorking = false;
+        private bool ScanStatus = false;
+        private bool mapBoxStatus = false;
         #region Layers
-        SharpMap.Map map = null;
+        SharpMap.Map gmap = null;
         /// <summary>
         /// Unlike map, this field has no initializer and stays null until it is assigned.
         /// </summary>
-        SharpMap.Map maptmp;
-        SharpMap.Layers.VectorLayer voronoiLayer = null;
-        private SharpMap.Layers.VectorLayer previewLayer = null;
+        SharpMap.Map exportMap;
+        SharpMap.Layers.VectorLayer backgroundLayer = null;
+        private SharpMap.Layers.VectorLayer gridLayer = null;
         #endregion
         #region Memory Buffers
         private Bitmap Windfahneback;
-        private Bitmap Windfahne;
-        private Bitmap WindfahneObstacle;
-        private Bitmap WindfahneblackOutline;
+        private Bitmap currentBitmap;
+        private Bitmap gspBitmap;
+        private Bitmap cubicPolarStereoBitmap;
         private Bitmap WindfahnewhiteOutline;
         private Bitmap bmpMarker;
-        private Bitmap bmp_StartMarker;
-        private Bitmap bmp_TargetMarker;
+        private Bitmap exportCubicPolarStereoBitmap;
+        private Bitmap exportBaseBitmap;
         private string txtmapcorner = string.Empty;
-        private PointF posMouseDown;
+        private PointF imageTopLeft;
+        private App.Strings.GribDecoder.RecordCollection gribData;
+        private App.Strings.MainForm.Inventory[] inventory;
+        private App.Strings.MainForm.posandwindDataout[] overviewData1, overviewData2, overviewData3, overviewData4;
         /// <summary>
         /// Mirror flags start at 0, which leaves the image unflipped until a mirror option sets
         /// them.
@@ -238,43 +239,49 @@ namespace WinClient
         /// <summary>
         /// Starts at the origin, so any code that reads it before it is set works from (0,0).
         /// </summary>
-        private PointF hmCorner = new PointF(0,0);
+        private PointF exportCubicOrigin = new PointF(0,0);
         private int jwidth;
         private int jheight;
         private int lastskip;
         private int checkedlistboxindex0;
         private int checkedlistboxindex1;
         private int actualfolderwriteindex = 0;
-        private SharpMap.Geometries.Polygon polygon;
+        private SharpMap.Geometries.Polygon gridPolygon;
         /// <summary>
         /// Stays null until a render thread is started; code that joins or checks it must allow for
         /// null.
         /// </summary>
-        Thread thrender = null;
+        Thread renderThread = null;
 
         /// <summary>
         /// Null until timestamps are loaded, so readers must check for null before indexing.
         /// </summary>
-        private string[] tsarray = null;
+        private string[] currentCoord_array = null;
         /// <summary>
         /// Null while no download is set up.
         /// </summary>
-        private WebClient wcdownload = null;
+        private WebClient webClient = null;
+        private string baseUrl;
+        private string remoteFileName;
+        private string saveOutputFileName;
+        private string gribSubsetFileName;
+        private int latcount;
+        private int loncount;
         #endregion
         #region Array
         /// <summary>
         /// Holds exactly six points for the hit-test polygon; code that fills it must not write
         /// past index 5.
         /// </summary>
-        private System.Drawing.PointF[] hitPointPoly = new System.Drawing.PointF[6];
-        private Color fillColor3 = Color.BlanchedAlmond;
+        private System.Drawing.PointF[] gridSpacing = new System.Drawing.PointF[6];
+        private Color overviewHighlightColor = Color.BlanchedAlmond;
         /// <summary>
         /// Brushes.AliceBlue and Brushes.White are shared system brushes and must not be disposed
         /// through these fields.
         /// </summary>
         private Brush regionBackBrush_ImageView = Brushes.AliceBlue;
         private Brush regionBackBrush_Fenster = Brushes.White;
-        private Color SnameColor_ImageView = Color.FromArgb(0, 101, 163);
+        private Color gridColor = Color.FromArgb(0, 101, 163);
 
         /// <summary>
         /// Pens created here live as long as the form; they are not in the components container, so
@@ -335,7 +342,7 @@ namespace WinClient
         #endregion
         #region State|Memory Variables
 
-        protected System.Threading.Thread smt;
+        protected System.Threading.Thread hashThread;
 
         #region Misc
         /// <summary>
@@ -351,9 +358,11 @@ namespace WinClient
         /// The wind arrays and timeobject stay null until forecast data is loaded, and numberIndex
         /// and currentindex should only index them after that.
         /// </summary>
-        private double[] meanwindarray = null;
+        private double[] gspValues = null;
         private double[] maxwindarray = null;
-        private DateTime[] timeobject = null;
+        private DateTime[] timestamps = null;
+        private int timeCount;
+        private int currentTimeslot;
         private int numberIndex;
         private int currentindex;
         private bool doAutomaticIsPlaying = false;
@@ -362,32 +371,33 @@ namespace WinClient
         /// Target coordinates are stored as decimal, so values typed into the latitude and
         /// longitude boxes keep their exact digits.
         /// </summary>
-        private decimal targetlat;
-        private DateTime currentforecasttime;
+        private decimal timeSlider1Value;
+        private DateTime currentTime;
         private decimal targetlon;
         private DateTime timebackup;
-        private ForecastReader.Status forecastStatus;
+        private DateTime forecastStatus;
+        private aa.af sn;
         /// <summary>
         /// false means the map dimensions may be changed; the lock toolbar button is the control
         /// for this state.
         /// </summary>
         private bool dimension_lock = false;
 
-        private int vectorarrowscaling;
+        private int GSPIndex;
         /// <summary>
         /// 0 is the starting log mode.
         /// </summary>
-        private int logmode = 0;
-        private int falttime1 = 0;
+        private int CubicPolarStereoIndex = 0;
+        private int CurrentIndex = 0;
         private int falttime2 = 0;
-        private int zielreachedcounter = 0;
+        private int exportCubicPolarStereoIndex = 0;
         /// <summary>
         /// Index into the fast-forward speed steps; 0 is the first step.
         /// </summary>
         private int flyspeedFastForwardMultiplierIndex = 0;
 
-        private System.Drawing.Point opacityControlPoint;
-        private System.Drawing.Point opacityControlPoint1;
+        private System.Drawing.Point draggingPoint;
+        private System.Drawing.Point currentDraggingPoint;
         private System.Drawing.Point scaleLenControlPoint;
         /// <summary>
         /// Last marker position on screen in map geometry form; null until a marker has been
@@ -428,7 +438,7 @@ namespace WinClient
         /// Compared with previousTool so the earlier tool can be restored after a tool is used for
         /// a while.
         /// </summary>
-        private Form1.tools activeTool;
+        private Form1.tools stat;
         private Form1.tools previousTool;
 
         /// <summary>
@@ -439,19 +449,21 @@ namespace WinClient
         /// <summary>
         /// Starts false and should only be set after validation succeeds.
         /// </summary>
-        private bool isvalid = false;
+        private bool zoomin_isdragging = false;
+        private bool currentDragStatus = false;
+        private bool alertBefore = false;
 
         /// <summary>
         /// These resource managers stay null until they are created, so resources cannot be read
         /// before that.
         /// </summary>
-        private System.Resources.ResourceManager resourceManager;
-        private System.Resources.ResourceManager resourceManagerImages;
-        private System.Drawing.Image mapImage;
+        private System.Resources.ResourceManager stringResources;
+        private System.Resources.ResourceManager imageResources;
+        private System.Drawing.Image myCanvas;
         /// <summary>
         /// Stays null until a balloon window is shown.
         /// </summary>
-        private MyBalloonWindow balloonWindow;
+        private MyBalloonWindow form2;
         #endregion
         #endregion
     }
