@@ -10,21 +10,14 @@ using App.Strings;
 using ComponentFactory.Krypton.Navigator;
 using WinClient;
 using Xunit;
+using static FormHarness;
 
 public class Form1StartupTests
 {
-	const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-	static readonly string Bin = Path.GetDirectoryName(typeof(Form1StartupTests).Assembly.Location);
-
-	static T Field<T>(Form1 form, string name)
-	{
-		return (T)typeof(Form1).GetField(name, Private).GetValue(form);
-	}
-
 	[Fact]
 	public void MainShowsForm1WithItsControlsAndBoundHandlers()
 	{
-		RunMain("MainShowsForm1WithItsControlsAndBoundHandlers", delegate (Form1 form)
+		RunMain(delegate (Form1 form)
 		{
 			// The search map paints its countries layer (an error in a paint handler surfaces here).
 			Field<Control>(form, "gis").Refresh();
@@ -50,13 +43,11 @@ public class Form1StartupTests
 	[Fact]
 	public void OpenedForecastDrawsItsLayersAndStepsThroughItsTimes()
 	{
-		RunMain("OpenedForecastDrawsItsLayersAndStepsThroughItsTimes", delegate (Form1 form)
+		RunMain(delegate (Form1 form)
 		{
-			// GRIB edition 1 section markers, as the format fixes them; the inventory is sorted on
-			// its time field; invented time formats, separators and an empty default name.
-			MethodInfo supply = typeof(StringTable).GetMethod("Supply", BindingFlags.Static | BindingFlags.NonPublic);
-			supply.Invoke(null, new object[] { "ReadSegment970", "GRIB" });
-			supply.Invoke(null, new object[] { "ReadSegment772", "7777" });
+			// GRIB edition 1 section markers; the inventory is sorted on its time field; invented
+			// time formats, separators and an empty default name.
+			SupplyGribMarkers();
 			aa.ao.Supply("aaa", "Timestamp");
 			aa.ao.Supply("aal", "u");
 			aa.ao.Supply("aae", "u");
@@ -66,8 +57,7 @@ public class Form1StartupTests
 			aa.ao.Supply("xd", "h");
 			aa.ao.Supply("vy", "");
 			Field<KryptonNavigator>(form, "tabControl1").SelectedIndex = 1;
-			typeof(Form1).GetMethod("DoOK", Private, null, new[] { typeof(string) }, null)
-				.Invoke(form, new object[] { Path.Combine(Bin, "..", "..", "..", "..", "AppStrings.Tests", "data", "forecast.grb") });
+			Call(form, "DoOK", Path.Combine(Data, "forecast.grb"));
 			while (Field<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerDecode").IsBusy)
 				Application.DoEvents();
 			Application.DoEvents();
@@ -89,97 +79,4 @@ public class Form1StartupTests
 		});
 	}
 
-	/// <summary>
-	/// Runs Program.Main until Form1 is shown and idle, hands it to check, then closes it. The
-	/// program finds its map data beside the running executable, so when the test runner's folder
-	/// has none, the test runs again in a runner started from a folder that links the runner's
-	/// files and the built maps.
-	/// </summary>
-	static void RunMain(string test, Action<Form1> check)
-	{
-		if (!Directory.Exists(Path.Combine(Application.StartupPath, "maps")))
-		{
-			Assert.True(Directory.Exists(Path.Combine(Bin, "maps")));
-			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			try
-			{
-				foreach (string file in Directory.GetFiles(Application.StartupPath))
-					Link(file, Path.Combine(folder, Path.GetFileName(file)));
-				Link(Path.Combine(Bin, "maps"), Path.Combine(folder, "maps"));
-				string runner = Path.Combine(folder, Path.GetFileName(Environment.GetCommandLineArgs()[0]));
-				ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + runner + "\" \"" + typeof(Form1StartupTests).Assembly.Location
-					+ "\" -noshadow -method Form1StartupTests." + test);
-				start.UseShellExecute = false;
-				start.RedirectStandardOutput = true;
-				System.Text.StringBuilder output = new System.Text.StringBuilder();
-				using (Process child = Process.Start(start))
-				{
-					child.OutputDataReceived += delegate (object sender, DataReceivedEventArgs e) { lock (output) output.AppendLine(e.Data); };
-					child.BeginOutputReadLine();
-					bool exited = child.WaitForExit(120000);
-					if (!exited)
-						child.Kill();
-					child.WaitForExit();
-					lock (output)
-						Assert.True(exited && child.ExitCode == 0, output.ToString());
-				}
-			}
-			finally
-			{
-				Directory.Delete(folder, true);
-			}
-			return;
-		}
-
-		// Invented values for the hidden strings Program.Main's path reads: a settings file that
-		// does not exist, the document used instead, its root path, the language setting, the
-		// image key, and the settings property name the base URL is read through.
-		StringCatalog.Supply("ReadText10704", Path.DirectorySeparatorChar + Guid.NewGuid().ToString("N") + ".xml");
-		StringCatalog.Supply("ReadText10504", "<test/>");
-		StringCatalog.Supply("ReadText10014", "/test/");
-		StringCatalog.Supply("ReadText5812", "language");
-		StringCatalog.Supply("ReadText66062", "");
-		StringCatalog.Supply("ReadText5342", "no image");
-		StringCatalog.Supply("ReadText4608", "BaseUrl");
-
-		Exception failure = null;
-		bool checkedForm = false;
-		Thread ui = new Thread(delegate ()
-		{
-			EventHandler idle = null;
-			idle = delegate
-			{
-				Application.Idle -= idle;
-				try
-				{
-					Form1 form = Application.OpenForms.OfType<Form1>().Single();
-					Assert.True(form.Visible);
-					check(form);
-					checkedForm = true;
-				}
-				catch (Exception e)
-				{
-					failure = e;
-				}
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-					form.Close();
-			};
-			Application.Idle += idle;
-			typeof(Form1).Assembly.GetType("App.Strings.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.IsBackground = true;
-		ui.Start();
-		Assert.True(ui.Join(60000), "Program.Main did not return");
-		if (failure != null)
-			throw new Exception("check failed", failure);
-		Assert.True(checkedForm);
-	}
-
-	static void Link(string target, string link)
-	{
-		using (Process ln = Process.Start("ln", "-s \"" + target + "\" \"" + link + "\""))
-			ln.WaitForExit();
-	}
 }

@@ -16,7 +16,7 @@ using Xunit;
 
 public class GribServiceTests : IDisposable
 {
-	static readonly string DataFolder = Path.Combine(Path.GetDirectoryName(typeof(GribServiceTests).Assembly.Location), "..", "..", "..", "..", "AppStrings.Tests", "data");
+	static readonly string DataFolder = FormHarness.Data;
 	readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 	readonly GribServer.Server server;
 	readonly GribService service;
