@@ -567,9 +567,10 @@ namespace WinClient
         }
       }
       painter.Unlock(true);
-      // The grid starts at row 0 at the top of the image, so the bitmap is mirrored vertically to
-      // match map orientation.
-      bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
+      // The grid starts at row 0 at the top of the image, so a grid stored south first is mirrored
+      // vertically to match map orientation.
+      if (gribData.Records[record].thedata[0].latitude < gribData.Records[record].thedata[gribData.Records[record].thedata.Length - 1].latitude)
+        bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
     }
 
     /// <summary>

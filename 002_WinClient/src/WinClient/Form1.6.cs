@@ -209,10 +209,9 @@ namespace WinClient
                         counter++;
                     }
 
-                    MyComparer cryer = new MyComparer(typeof(sortWindData), "x");
-                    // After sorting by x, entries 0 and 1 are taken as the west column and 2 and 3
-                    // as the east. The y corners come from 0 and 1, which assumes those two differ
-                    // in y.
+                    MyComparer cryer = new MyComparer(typeof(sortWindData), "x, y");
+                    // After sorting by x, then y, entries 0 and 1 are the west column and 2 and 3
+                    // the east, each south first, whichever way the grid is scanned.
                     Array.Sort(shit, cryer);
 
 
@@ -220,8 +219,8 @@ namespace WinClient
                     float[] myyc = new float[] { shit[0].y, shit[1].y };
 
                     // Each row of z is one x column, matching intval's z[xi, yi] layout.
-                    float[,] myangle = new float[,] { { shit[0].twd, shit[2].twd }, { shit[1].twd, shit[3].twd } };
-                    float[,] myknot = new float[,] { { shit[0].tws, shit[2].tws }, { shit[1].tws, shit[3].tws } };
+                    float[,] myangle = new float[,] { { shit[0].twd, shit[1].twd }, { shit[2].twd, shit[3].twd } };
+                    float[,] myknot = new float[,] { { shit[0].tws, shit[1].tws }, { shit[2].tws, shit[3].tws } };
                     double newvalx = intval(2, 2, myxc, myyc, myangle, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, true);
                     double newvaly = intval(2, 2, myxc, myyc, myknot, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, false);
                     // Lifted angles can come out of interpolation above 360. Values from 359.5 up
@@ -349,14 +348,14 @@ namespace WinClient
 
             if (datadata.Length == 4)
             {
-                MyComparer cryer = new MyComparer(typeof(GribDecoder.Datapoint), "longitude");
+                MyComparer cryer = new MyComparer(typeof(GribDecoder.Datapoint), "longitude, latitude");
                 Array.Sort(datadata, cryer);
 
-                // Corners come from entries 0 and 3, the westmost and eastmost after sorting by
-                // longitude. Their latitudes must differ or the y factor divides by zero.
+                // Corners come from entries 0 and 3, the south-west and north-east after sorting by
+                // longitude, then latitude. Their latitudes must differ or the y factor divides by zero.
                 float[] myxc = new float[] { datadata[0].longitude, datadata[3].longitude };
                 float[] myyc = new float[] { datadata[0].latitude, datadata[3].latitude };
-                float[,] myangle = new float[,] { { datadata[0].zdata, datadata[2].zdata }, { datadata[1].zdata, datadata[3].zdata } };
+                float[,] myangle = new float[,] { { datadata[0].zdata, datadata[1].zdata }, { datadata[2].zdata, datadata[3].zdata } };
                 double newvalx = intval(2, 2, myxc, myyc, myangle, lastscreenmarkerposition.X, lastscreenmarkerposition.Y, false);
                 return newvalx;
             }
@@ -516,7 +515,8 @@ namespace WinClient
         private void LevelBox_Changed(object sender, EventArgs e)
         {
             this.readsettingsint = Convert.ToInt32(cb_nauticalMile.Text);
-            this.TimeSlider_ValueChanged(timeSlider1Value);
+            if (this.ScanStatus)
+                this.TimeSlider_ValueChanged(timeSlider1Value);
         }
 
         private void TransparencyBar_ValueChanged(object sender, decimal value)

@@ -158,6 +158,8 @@ namespace WinClient
             toolStripButton2.Checked = button == toolStripButton2 && button.Checked;
             toolStripButton_zoomTool.Checked = button == toolStripButton_zoomTool;
             previousTool = tool;
+            // A click shows the info balloon only while neither zoom nor pan is chosen.
+            flag = tool == tools.none;
             mapBox1.ActiveTool = tool == tools.pan ? SharpMap.Forms.MapImage.Tools.Pan : SharpMap.Forms.MapImage.Tools.None;
         }
 
