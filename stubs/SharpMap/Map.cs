@@ -88,7 +88,7 @@ namespace SharpMap
 		}
 
 		/// <summary>Renders the background and every layer, first layer at the bottom.</summary>
-		internal Image GetMap()
+		public Image GetMap()
 		{
 			Bitmap image = new Bitmap(Math.Max(1, Size.Width), Math.Max(1, Size.Height));
 			using (Graphics g = Graphics.FromImage(image))

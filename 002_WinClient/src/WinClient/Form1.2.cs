@@ -1053,6 +1053,7 @@ namespace WinClient
             this.checkBoxOption7.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxOption7.Name = "dq";
             this.checkBoxOption7.UseVisualStyleBackColor = true;
+            this.checkBoxOption7.CheckedChanged += new System.EventHandler(this.RepeatCheck_CheckedChanged);
             // 
             // oz
             // 

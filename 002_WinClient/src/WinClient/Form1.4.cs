@@ -494,7 +494,9 @@ namespace WinClient
                 ParameterizeChartTypesBasedOnGrib();
                 EnableTimeMenus();
                 checkUsableFields();
-                double interval = 0;
+                // With a single time GetIntervalText leaves this as it is: 180 minutes, as the
+                // interval button's default, so the frame export never divides by zero.
+                double interval = 180;
                 string modelName = GetIntervalText(ref interval);
                 // If no model name is recognised, time navigation stays disabled. The menus were
                 // enabled just above, so this undoes that.

@@ -342,6 +342,7 @@ namespace WinClient
             // The interval chosen in the interval button applies; until one is chosen the data's own.
             if (actualfolderwriteindex > 0)
                 checkedlistboxindex1 = actualfolderwriteindex;
+            PrepareExport();
             toolStripButton3.Text = stringResources.GetString(GlobalStrings.VarbtnCancel);
             toolStripProgressBar1.Visible = true;
             DisableTimeMenus();
@@ -358,11 +359,43 @@ namespace WinClient
                     file.Delete();
         }
 
-        /// <summary>After an export, time navigation works again.</summary>
+        /// <summary>
+        /// After an export, time navigation works again where the data has times to step through
+        /// (as Complete_Open decides).
+        /// </summary>
         private void tx()
         {
-            if (ScanStatus)
+            double interval = 0;
+            if (ScanStatus && GetIntervalText(ref interval) != aa.ao.vy())
                 EnableTimeMenus();
+        }
+
+        #endregion
+
+        #region Export frames
+
+        /// <summary>
+        /// The export copies the frames are drawn with, taken when the export starts: the frames
+        /// draw the forecast in the search map's coordinates, so the search map as it is now is
+        /// their base image and the data's extent on it takes the precipitation layer; the barbs
+        /// keep the thinning of the data map. The frames are about to be replaced, so the
+        /// animation of the old ones stops and goes.
+        /// </summary>
+        private void PrepareExport()
+        {
+            StopButton_Click(this, EventArgs.Empty);
+            sn = null;
+            exportBaseBitmap = (Bitmap)gmap.GetMap();
+            App.Strings.GribDecoder.Datapoint[] points = gribData.Records[0].thedata;
+            float west = Math.Min(points[0].longitude, points[points.Length - 1].longitude);
+            float east = Math.Max(points[0].longitude, points[points.Length - 1].longitude);
+            float south = Math.Min(points[0].latitude, points[points.Length - 1].latitude);
+            float north = Math.Max(points[0].latitude, points[points.Length - 1].latitude);
+            exportCubicOrigin = gmap.WorldToImage(new SharpMap.Geometries.Point(west, north));
+            PointF bottomRight = gmap.WorldToImage(new SharpMap.Geometries.Point(east, south));
+            jwidth = Convert.ToInt32(bottomRight.X - exportCubicOrigin.X);
+            jheight = Convert.ToInt32(bottomRight.Y - exportCubicOrigin.Y);
+            dsteps = asteps;
         }
 
         #endregion
