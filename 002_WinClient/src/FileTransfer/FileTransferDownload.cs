@@ -1,12 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Resources;
+using System.Security.Cryptography;
+using WinClient;
 using WinClient.GribService;
 
 /// <summary>
 /// Downloads RemoteFileName through the web service, chunk by chunk, into LocalSaveFolder under the
 /// same name. Progress is reported per chunk with the bytes received so far as user state. A
-/// cancelled or failed download deletes the part already written.
+/// cancelled or failed download deletes the part already written. The result is the text telling
+/// whether the saved file's hash equals the service's.
 /// </summary>
 public class FileTransferDownload : BackgroundWorker
 {
@@ -63,6 +67,10 @@ public class FileTransferDownload : BackgroundWorker
 				}
 			}
 			complete = true;
+			using (FileStream stream = File.OpenRead(path))
+			using (SHA1 sha1 = SHA1.Create())
+				e.Result = new ResourceManager("WinClient.GlobalStrings", typeof(FileTransferDownload).Assembly).GetString(
+					BitConverter.ToString(sha1.ComputeHash(stream)) == WebService.CheckFileHash(RemoteFileName) ? GlobalStrings.VarBrocFileChecksumOK : GlobalStrings.VarballoonFileChecksumBad);
 		}
 		finally
 		{

@@ -264,6 +264,7 @@ namespace WinClient
             resources.ApplyResources(this.chbChunk, "jq");
             this.chbChunk.Name = "jq";
             this.chbChunk.UseVisualStyleBackColor = true;
+            this.chbChunk.CheckedChanged += new System.EventHandler(this.chbChunk_CheckedChanged);
             // 
             // jr
             // 

@@ -285,18 +285,24 @@ namespace WinClient
                 // The matching entry is deleted. Every later entry is then renamed under index
                 // ii-1 and the count drops by one, so the numbering stays 1..N with no gaps. For
                 // example, deleting entry 2 of 4 renames 3 and 4 and leaves NoOfFilters at 3.
+                // An entry is the settings filterN plus each part below that is stored.
+                string[] parts = { "name", "boxes", "Type", "ltxt", "otxt", "ModelName", "Corners" };
                 for (int i = 1; i <= countfilters; i++)
                 {
                     if ((MenuItem.Text == appSettings.GetSetting("filter" + i.ToString() + "name", GlobalStrings.VarFileName)))
                     {
-                        appSettings.DeleteSetting("filter" + i.ToString());
+                        foreach (string part in parts)
+                            if (appSettings.GetSetting("filter" + i.ToString() + part, null) != null)
+                                appSettings.DeleteSetting("filter" + i.ToString() + part);
                         if (i < countfilters)
                         {
 
                             for (int ii = i + 1; ii <= countfilters; ii++)
                             {
                                 string temp = GlobalStrings.varnextsetting + System.Convert.ToString(ii - 1);
-                                appSettings.RenameSetting("filter" + ii.ToString(), temp);
+                                foreach (string part in parts)
+                                    if (appSettings.GetSetting("filter" + ii.ToString() + part, null) != null)
+                                        appSettings.RenameSetting("filter" + ii.ToString() + part, temp + part);
                             }
                         }
                         appSettings.PutSetting("NoOfFilters", countfilters - 1);
@@ -379,6 +385,10 @@ namespace WinClient
                             rdoTarget_1.Checked = true;
                         }
                     }
+                    // Clearing all three above checked rdoTarget_3 again (one always stays
+                    // checked), so it stays checked only when it is stored.
+                    if (Array.IndexOf(csv, GlobalStrings.VarUCShared) < 0)
+                        rdoTarget_3.Checked = false;
                     // Only the first matching entry is loaded.
                     return;
                 }
@@ -390,11 +400,12 @@ namespace WinClient
         /// <param name="e">Arguments for the event.</param>
         private void LoadRecentsFilter(object sender, System.EventArgs e)
         {
-            currentCoord_array = GetRecentCorners();
+            string[] recentCorners = GetRecentCorners();
             // Nothing is drawn when no recent corners are stored, because SetGridCorners would
-            // fail converting the missing values.
-            if (currentCoord_array[0] != GlobalStrings.VarFileName)
+            // fail converting the missing values (and gis_Paint would, were they kept).
+            if (recentCorners[0] != GlobalStrings.VarFileName)
             {
+                currentCoord_array = recentCorners;
                 gis.Invalidate();
                 SetGridCorners(currentCoord_array);
             }
@@ -603,7 +614,8 @@ namespace WinClient
             }
 
             // Every tab page except the current one is locked for the whole server exchange. Each
-            // exit path below has to call EnableTabPages again, or the tabs stay locked.
+            // exit path below has to call EnableTabPages again (ResetButton does), or the tabs
+            // stay locked.
             DisableTabPages(tabControl1.SelectedIndex);
             btnContactServer.Enabled = false;
             btnContactServer.Text = stringResources.GetString(GlobalStrings.VarbtnContactServer_1);
@@ -746,6 +758,7 @@ namespace WinClient
             btnContactServer.Enabled = true;
             btnContactServer.Text = stringResources.GetString(GlobalStrings.Butt_Connect);
             lblStatus.Text = GlobalStrings.VarFileName;
+            EnableTabPages();
         }
         /// <summary>Download button clicked.</summary>
         /// <param name="sender">The object which fires the event.</param>

@@ -141,7 +141,7 @@ namespace WinClient
                     balloonDataready.ShowBalloon(BalloonIconStyle.Info, e.Result.ToString(), cns.xp());
                 }
             }
-            btnContactServer.Text = stringResources.GetString(cns.aok());
+            btnDownload.Text = stringResources.GetString(cns.aok());
             progressDownload.Visible = false;
             this.Refresh();
             // Auto-open only follows a successful download. It switches to the second tab before
@@ -266,6 +266,9 @@ namespace WinClient
             if (e.Button == MouseButtons.Left)
             {
                 draggingPoint = e.Location;
+                // No drag end yet: a click without a move then zooms at the click, not to the
+                // end of an earlier drag.
+                currentDraggingPoint = Point.Empty;
                 if (stat == tools.area)
                 {
                     grouperImageTimeBrowser.BackgroundGradientColor = Color.SandyBrown;
