@@ -429,9 +429,9 @@ namespace WinClient
             {
                 filename = fs.FileName;
                 DoOK(filename);
-                // This keeps only the file name after the last backslash. Exported frames are
+                // This keeps only the file name after the last (back)slash. Exported frames are
                 // named from it.
-                string[] changingParts = filename.Split('\\');
+                string[] changingParts = filename.Split('\\', '/');
                 saveOutputFileName = changingParts[changingParts.GetUpperBound(0)];
             }
         }
@@ -626,8 +626,10 @@ namespace WinClient
                 ComputeImageBounds();
                 if (refreshCharts)
                     ParameterizeChartTypesBasedOnGrib();
+                // The wind buffer already holds the blend TimeSlider_ValueChanged made for the
+                // current position, so it is drawn as it is, not blended again.
                 if (CurrentIndex != -1)
-                    DrawCurrentLayer(timeSlider1Value, false);
+                    DrawCurrentLayer(0, false);
                 if (GSPIndex != -1)
                     DrawGspLayer(gspValues, 5, false);
                 if (CubicPolarStereoIndex != -1)

@@ -203,6 +203,8 @@ namespace WinClient
     private int DoOK(string source, bool alternate)
     {
       int result;
+      GribDecoder.RecordCollection shownData = gribData;
+      MainForm.Inventory[] shownInventory = inventory;
       try
       {
         MainForm reader = new MainForm();
@@ -268,6 +270,12 @@ namespace WinClient
       {
         MessageBox.Show(stringResources.GetString(aa.ao.aab()));
         result = -1;
+      }
+      // A refused file leaves the forecast on show as it was.
+      if (result != 0)
+      {
+        gribData = shownData;
+        inventory = shownInventory;
       }
       return result;
     }
