@@ -13,10 +13,12 @@ using Wind = App.Strings.MainForm.posandwindDataout;
 
 /// <summary>
 /// Opening GRIB files (the open button, both load passes, the checks on the file) and moving
-/// through their forecast times (time menu, arrows, blending between times). The small files:
-/// oddwind.grb = U and pressure at one time; narrow.grb = pressure on a 1 x 4 grid; rotated.grb =
-/// pressure on a rotated grid, which the decoder leaves out; mixedgrid.grb = the wind of
-/// forecast.grb at +6 h on its 1 degree grid, at +12 h on a 0.5 degree grid.
+/// through their forecast times (time menu, arrows, blending between times). The small files,
+/// cut from forecast.grb's +6 h records with eccodes: oddwind.grb = U and pressure (grib_copy);
+/// narrow.grb = pressure on a 1 x 4 grid (grib_filter: Ni, values); rotated.grb = pressure on a
+/// rotated grid, which the decoder leaves out (grib_set gridType); mixedgrid.grb = U and V, and
+/// again 90 minutes later on a 9 x 7 grid 0.5 degree apart (grib_filter: P1 in minutes, Ni, Nj,
+/// increments, values).
 /// </summary>
 public class OpenAndTimeTests
 {
@@ -246,8 +248,7 @@ public class OpenAndTimeTests
 				double[] blended = Speeds(form);
 				for (int i = 0; i < blended.Length; i++)
 					Assert.Equal((first[i] + second[i]) / 2, blended[i], 6);
-				Assert.Equal(0, Field<ToolStripSplitButton>(form, "timeMenuItem").DropDownItems.IndexOf(
-					Field<ToolStripSplitButton>(form, "timeMenuItem").DropDownItems.Cast<ToolStripMenuItem>().Single(m => m.Checked)));
+				Assert.True(((ToolStripMenuItem)Field<ToolStripSplitButton>(form, "timeMenuItem").DropDownItems[0]).Checked);
 				// Redrawing (here after a resize) shows the same blend, it does not blend again.
 				form.Width += 20;
 				Assert.Equal(blended, Speeds(form));
@@ -265,6 +266,22 @@ public class OpenAndTimeTests
 			{
 				System.IO.File.Delete(settingsFile);
 			}
+		});
+	}
+
+	[Fact]
+	public void BetweenTimesOnDifferentGridsTheTimeMovesOnToTheNextTime()
+	{
+		RunMain(delegate (Form1 form)
+		{
+			Supply();
+			Open(form, "mixedgrid.grb");
+			// Its times are 1 h 30 min apart: hours, separator, unit text, separator, minutes.
+			Assert.Equal("1||30", Field<ToolStripButton>(form, "toolStripButtonCenter").Text);
+			Assert.Empty(Answering(delegate { Slide(form, 0.5m); }, delegate (Form notice) { Press(notice, true); }));
+			Assert.Equal(1m, Field<decimal>(form, "timeSlider1Value"));
+			Assert.True(((ToolStripMenuItem)Field<ToolStripSplitButton>(form, "timeMenuItem").DropDownItems[1]).Checked);
+			Assert.Equal(63, Speeds(form).Length);
 		});
 	}
 }

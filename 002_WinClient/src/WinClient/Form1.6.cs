@@ -982,9 +982,8 @@ namespace WinClient
             double ds = dx.TotalHours;
 
             double dy = Math.Truncate(ds);
-            // ds minus its truncation is below 1, so the int cast always gives 0 and this branch
-            // never adds text.
-            double dz = (int)(ds - dy);
+            // The minutes beyond the whole hours.
+            double dz = dx.Minutes;
 
             if (dy != 0)
             {
