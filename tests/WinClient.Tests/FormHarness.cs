@@ -39,10 +39,11 @@ static class FormHarness
 	/// Runs Program.Main until Form1 is shown and idle, hands it to check, then closes it. The
 	/// program finds its map data beside the running executable, so .ci/run starts the test runner
 	/// from the test assembly's folder. Each run has a process of its own: the calling test runs
-	/// again in a child runner, as a program starts once.
+	/// again in a child runner, as a program starts once. settings is the settings document the
+	/// program reads (under the root path /test/).
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public static void RunMain(Action<Form1> check)
+	public static void RunMain(Action<Form1> check, string settings = "<test/>")
 	{
 		Assert.True(Directory.Exists(Path.Combine(Application.StartupPath, "maps")), "run the test runner from the test folder");
 		if (Environment.GetEnvironmentVariable("WINCLIENT_TEST_CHILD") == null)
@@ -66,7 +67,7 @@ static class FormHarness
 		// does not exist, the document used instead, its root path, the language setting, the
 		// image key, and the settings property name the base URL is read through.
 		StringCatalog.Supply("ReadText10704", Path.DirectorySeparatorChar + Guid.NewGuid().ToString("N") + ".xml");
-		StringCatalog.Supply("ReadText10504", "<test/>");
+		StringCatalog.Supply("ReadText10504", settings);
 		StringCatalog.Supply("ReadText10014", "/test/");
 		StringCatalog.Supply("ReadText5812", "language");
 		StringCatalog.Supply("ReadText66062", "");
