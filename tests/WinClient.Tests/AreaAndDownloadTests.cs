@@ -20,12 +20,9 @@ using Point = SharpMap.Geometries.Point;
 
 public class AreaAndDownloadTests
 {
-	// Invented values: settings paths and markup (Settings.CreateNode); the area's key, separator, format.
+	// Invented values: the area's key, separator, format.
 	static void SupplySettingsAndArea()
 	{
-		string[] text = { "10014", "test/", "9746", "test", "9578", "<", "9558", "></", "9424", ">", "9422", "/" };
-		for (int i = 0; i < text.Length; i += 2)
-			StringCatalog.Supply("ReadText" + text[i], text[i + 1]);
 		Supply("ze", GlobalStrings.KeyRecentCorners, "zf", ";", "yl", "0.000");
 	}
 

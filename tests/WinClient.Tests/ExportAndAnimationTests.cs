@@ -41,9 +41,6 @@ public class ExportAndAnimationTests
 				new[] { "xi", "*" }, new[] { "xl", "_" }, new[] { "aah", "." }, new[] { "xs", "png" }, new[] { "xt", "bmp" }, new[] { "xu", "gif" }, new[] { "xv", "jpg" },
 				new[] { "wl", "ImageList" }, new[] { "aag", "Sans" }, new[] { "xj", "pause" }, new[] { "xm", "VarbtnDownload_2" }, new[] { "xq", "WindModelReady" }, new[] { "xo", "VarlblStatusClear_1" } })
 				aa.ao.Supply(pair[0], pair[1]);
-			// Settings writes: a root path relative to the document, and the markup of a new element.
-			foreach (string[] pair in new[] { new[] { "10014", "test/" }, new[] { "9746", "/" }, new[] { "9578", "<" }, new[] { "9558", "></" }, new[] { "9424", ">" }, new[] { "9422", "/" } })
-				StringCatalog.Supply("ReadText" + pair[0], pair[1]);
 			Call(form, "DoOK", Path.Combine(Data, "forecast.grb"));
 			Pump(() => !Field<BackgroundWorker>(form, "backgroundWorkerDecode").IsBusy);
 			Application.DoEvents();

@@ -50,7 +50,7 @@ static class FormHarness
 		{
 			MethodBase test = new StackFrame(1).GetMethod();
 			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Environment.GetCommandLineArgs()[0] + "\" \"" + typeof(FormHarness).Assembly.Location
-				+ "\" -noshadow -method " + test.DeclaringType.FullName + "." + test.Name);
+				+ "\" -noshadow -noappdomain -method " + test.DeclaringType.FullName + "." + test.Name);
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			start.EnvironmentVariables["WINCLIENT_TEST_CHILD"] = "1";
@@ -64,11 +64,17 @@ static class FormHarness
 		}
 
 		// Invented values for the hidden strings Program.Main's path reads: a settings file that
-		// does not exist, the document used instead, its root path, the language setting, the
-		// image key, and the settings property name the base URL is read through.
+		// does not exist, the document used instead, its root path and the markup that adds a
+		// setting to it, the language setting, the image key, and the settings property name the
+		// base URL is read through.
 		StringCatalog.Supply("ReadText10704", Path.DirectorySeparatorChar + Guid.NewGuid().ToString("N") + ".xml");
 		StringCatalog.Supply("ReadText10504", settings);
-		StringCatalog.Supply("ReadText10014", "/test/");
+		StringCatalog.Supply("ReadText10014", "test/");
+		StringCatalog.Supply("ReadText9746", "test");
+		StringCatalog.Supply("ReadText9578", "<");
+		StringCatalog.Supply("ReadText9558", "></");
+		StringCatalog.Supply("ReadText9424", ">");
+		StringCatalog.Supply("ReadText9422", "/");
 		StringCatalog.Supply("ReadText5812", "language");
 		StringCatalog.Supply("ReadText66062", "");
 		StringCatalog.Supply("ReadText5342", "no image");

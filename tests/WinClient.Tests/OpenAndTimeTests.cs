@@ -39,13 +39,6 @@ public class OpenAndTimeTests
 		aa.ao.Supply("aam", " ");
 		aa.ao.Supply("xc", "|");
 		aa.ao.Supply("aai", "notice");
-		// A settings path relative to the invented document, and markup to add a setting to it.
-		StringCatalog.Supply("ReadText10014", "test/");
-		StringCatalog.Supply("ReadText9746", "test");
-		StringCatalog.Supply("ReadText9578", "<");
-		StringCatalog.Supply("ReadText9558", "></");
-		StringCatalog.Supply("ReadText9424", ">");
-		StringCatalog.Supply("ReadText9422", "/");
 	}
 
 	/// <summary>
