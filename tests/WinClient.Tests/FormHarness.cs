@@ -54,11 +54,19 @@ static class FormHarness
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			start.EnvironmentVariables["WINCLIENT_TEST_CHILD"] = "1";
+			// A home of its own, so no state of an earlier run (Mono keeps its file dialog's last
+			// folder there) reaches this one.
+			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(home);
+			start.EnvironmentVariables["HOME"] = home;
 			using (Process child = Process.Start(start))
 			{
-				string output = child.StandardOutput.ReadToEnd();
-				child.WaitForExit();
-				Assert.True(child.ExitCode == 0, output);
+				System.Threading.Tasks.Task<string> output = child.StandardOutput.ReadToEndAsync();
+				bool exited = child.WaitForExit(300000);
+				if (!exited)
+					child.Kill();
+				Directory.Delete(home, true);
+				Assert.True(exited && child.ExitCode == 0, output.Result);
 			}
 			return;
 		}
